@@ -29,6 +29,7 @@ namespace SolriRa
         public static string PROGRAM_ID = "VALRANEX_KIWOOM_GLOBAL";
         public static string PROGRAM_ALIAS = "pelnevex-키움-해외";
         public static string MANGO_PROGRAM_NAME = "SolriRa.exe";
+        public static string MANGO_SCHEDULE_PROGRAM_NAME = "MangoScheduleGlobal.exe";
         public static string QUARAVIA_PROGRAM_NAME = "QuaraViaGlobal.exe";
 
         /// <summary>

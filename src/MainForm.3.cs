@@ -1,5 +1,3 @@
-using SolriRa.Function;
-using SolriRa.Global;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -13,29 +11,6 @@ namespace SolriRa
 {
     public partial class MainForm : Form
     {
-        int DAY_BUY_COUNT = 0;
-        bool hasAssetBase = false;
-        decimal baseEstAsset = 0, baseTotEvlt = 0, basePlSum = 0;
-        private Button startButton;
-        private Button stopButton;
-        private RichTextBox messagTextBox;
-        private ComboBox buyConditionComboBox;
-        private NumericUpDown takeProfitNumericUpDown;
-        private DataGridView outstandingDataGridView;
-        private Label amountLabel6;
-        private Label amountLabel5;
-        private Label amountLabel1;
-        private Label amountLabel3;
-        private Label amountLabel2;
-        private Label amountLabel4;
-        private DataGridView dayDataGridView;
-        private NumericUpDown stopProfitNumericUpDown;
-        private Label tralLabel2;
-
-        private DataGridView stockDataGridView;
-
-        private KiwoomApiAdapter openApi { get; }
-
         public void stopCondition()
         {
             CommonFunction.WriteMessage(messagTextBox, "-------------------------------------------");
@@ -634,91 +609,9 @@ namespace SolriRa
             Common.orderList.AddRange(items);
         }
 
-        private Label tralLabel1;
-        private CheckBox takeProfitCheckBox;
-        private Button loadButton;
-        private NumericUpDown startProfitNumericUpDown;
-        private CheckBox timeSellCheckBox;
-        private NumericUpDown timeSellNumericUpDown;
-        private CheckBox delaySellCheckBox;
-        private NumericUpDown delaySellNumericUpDown;
-        private ComboBox buyConditionComboBox3;
-        private ComboBox buyConditionComboBox2;
-        private ComboBox sellConditionComboBox;
-        private ComboBox sellConditionComboBox2;
-        private ComboBox sellConditionComboBox3;
-        private ComboBox buyConditionComboBox4;
-        private ComboBox buyConditionComboBox5;
-        private ComboBox buyConditionComboBox6;
-        private ComboBox buyConditionComboBox7;
-        private CheckBox reBuyCheckBox;
-
-        private bool isTrading { get; set; } = false;
-        private Label totalStockCountLabel;
-
-        // 미체결_
-        private DataGridViewButtonColumn 미체결_주문취소;
-        private DataGridViewTextBoxColumn 미체결_종목명;
-        private DataGridViewTextBoxColumn 미체결_주문수량;
-        private DataGridViewTextBoxColumn 미체결_주문가격;
-        private DataGridViewTextBoxColumn 미체결_미체결수량;
-        private DataGridViewTextBoxColumn 미체결_주문구분;
-        private DataGridViewTextBoxColumn 미체결_시간;
-        private DataGridViewTextBoxColumn 미체결_현재가;
-        private DataGridViewTextBoxColumn 미체결_주문번호;
-        private DataGridViewTextBoxColumn 미체결_종목코드;
-
-        // 당일_
-        private DataGridViewTextBoxColumn 당일_종목명;
-        private DataGridViewTextBoxColumn 당일_체결량;
-        private DataGridViewTextBoxColumn 당일_매입단가;
-        private DataGridViewTextBoxColumn 당일_체결가;
-        private DataGridViewTextBoxColumn 당일_당일매도손익;
-        private DataGridViewTextBoxColumn 당일_손익율;
-        private DataGridViewTextBoxColumn 당일_종목코드;
-
-        private Label accountLabel;
-
-        // 잔고_
-        private DataGridViewTextBoxColumn 잔고_구분;
-        private DataGridViewButtonColumn 잔고_매도;
-        private DataGridViewButtonColumn 잔고_절반매도;
-        private DataGridViewCheckBoxColumn 잔고_매도제외;
-        private DataGridViewCheckBoxColumn 잔고_매수제외;
-        private DataGridViewTextBoxColumn 잔고_종목명;
-        private DataGridViewTextBoxColumn 잔고_평가손익;
-        private DataGridViewTextBoxColumn 잔고_수익률;
-        private DataGridViewTextBoxColumn 잔고_매입가;
-        private DataGridViewTextBoxColumn 잔고_보유수량;
-        private DataGridViewTextBoxColumn 잔고_가능수량;
-        private DataGridViewTextBoxColumn 잔고_현재가;
-        private DataGridViewTextBoxColumn 잔고_매입금액;
-        private DataGridViewTextBoxColumn 잔고_평가금액;
-        private DataGridViewTextBoxColumn 잔고_조건식매수횟수;
-        private DataGridViewTextBoxColumn 잔고_트레이딩뷰매수횟수;
-        private DataGridViewTextBoxColumn 잔고_분할매수횟수;
-        private DataGridViewTextBoxColumn 잔고_분할매수횟수이익;
-        private DataGridViewTextBoxColumn 잔고_분할매도횟수;
-        private DataGridViewTextBoxColumn 잔고_분할매도횟수손실;
-        private DataGridViewTextBoxColumn 잔고_목표수익율;
-        private DataGridViewTextBoxColumn 잔고_스탑기준율;
-        private DataGridViewTextBoxColumn 잔고_목표수익율손실;
-        private DataGridViewTextBoxColumn 잔고_스탑기준율손실;
-        private DataGridViewTextBoxColumn 잔고_매도보류;
-        private DataGridViewTextBoxColumn 잔고_강제청산;
-        private DataGridViewTextBoxColumn 잔고_수수료합;
-        private DataGridViewTextBoxColumn 잔고_세금;
-        private DataGridViewTextBoxColumn 잔고_종목코드;
-
-        private List<ItemInfo> buyWaterItemList = new List<ItemInfo>();
-        private List<ItemInfo> buyFireItemList = new List<ItemInfo>();
-        private List<ItemInfo> divideLossItemList = new List<ItemInfo>();
-
         private void saveButton_Click(object sender, EventArgs e)
         {
             saveConfig();
         }
-
-        private bool isAccountFirst = false;
     }
 }

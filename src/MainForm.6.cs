@@ -26,7 +26,7 @@ namespace SolriRa
             // again.
             bool isKeyVisible = btnViewToken.Text == "숨기기";
             // The token keeps its first 10 characters in the clear.
-            ApplyKeyMask(telegramTokenTextBox, btnViewToken, _tokenValue, !isKeyVisible, headCount: 10, tailCount: 0);
+            ApplyKeyMask(telegramTokenTextBox, btnViewToken, _tokenValue, !isKeyVisible, showStart: 10, showEnd: 0);
         }
 
         private void btnViewChatId_Click(object sender, EventArgs e)
@@ -38,7 +38,7 @@ namespace SolriRa
 
             bool isKeyVisible = btnViewChatId.Text == "숨기기";
             // The chat ID keeps its last 4 characters in the clear.
-            ApplyKeyMask(telegramChatIdTextBox, btnViewChatId, _chatIdValue, !isKeyVisible, headCount: 0, tailCount: 4);
+            ApplyKeyMask(telegramChatIdTextBox, btnViewChatId, _chatIdValue, !isKeyVisible, showStart: 0, showEnd: 4);
         }
 
         private async void loginExchange()

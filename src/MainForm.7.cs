@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
-using KiwoomRest;
-using KiwoomRest.Models;
 using Newtonsoft.Json.Linq;
 
 namespace SolriRa

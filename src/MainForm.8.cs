@@ -1,5 +1,3 @@
-using SolriRa.Api.Search;
-using SolriRa.Api.Util;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Concurrent;

@@ -1,4 +1,3 @@
-using MangoFriendTrading;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

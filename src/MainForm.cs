@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
-using SGlobal = SolriRa.SettingsManager;
 
 namespace SolriRa
 {

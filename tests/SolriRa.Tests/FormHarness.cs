@@ -1,0 +1,124 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SolriRa.Tests
+{
+    /// <summary>
+    /// Builds MainForm as Program does, on a profile folder of its own, shows it and runs the
+    /// message loop until a result appears. Message boxes are read and answered by a timer.
+    /// </summary>
+    internal sealed class FormHarness : IDisposable
+    {
+        private static int nextProfile = 100 + Process.GetCurrentProcess().Id % 1000 * 10;
+
+        public MainForm Form { get; private set; }
+        public readonly List<string> Dialogs = new List<string>();
+        public DialogResult Answer = DialogResult.Yes;
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        public FormHarness(string configJson = null)
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Common.openApi = new KiwoomApiAdapter();
+            Common.orderList.Clear();
+            Common.conditionObjectList.Clear();
+            Common.isLogin = false;
+            Constants.ProfileIndex = Interlocked.Increment(ref nextProfile);
+            if (Directory.Exists(Constants.ProfileDir)) Directory.Delete(Constants.ProfileDir, true);
+            Constants.InitProfileDir();
+            if (configJson != null) File.WriteAllText(Constants.CONFIG_FILE_PATH, configJson);
+
+            closer.Tick += (s, e) => AnswerDialogs();
+            closer.Start();
+            Form = new MainForm();
+            Form.Show();
+        }
+
+        /// <summary>
+        /// Mono keeps message boxes out of Application.OpenForms; its table of native windows
+        /// (Hwnd.windows) still leads to them.
+        /// </summary>
+        private void AnswerDialogs()
+        {
+            var windows = (Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd")
+                .GetField("windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            List<Form> boxes;
+            lock (windows)
+            {
+                boxes = windows.Keys.Cast<object>().Select(k => Control.FromHandle((IntPtr)k) as Form)
+                    .Where(f => f != null && f.IsHandleCreated && f.GetType().Name == "MessageBoxForm").Distinct().ToList();
+            }
+            foreach (Form box in boxes)
+            {
+                Dialogs.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                box.DialogResult = Answer;
+            }
+        }
+
+        public T Get<T>(string name) where T : class
+        {
+            Control[] found = Form.Controls.Find(name, true);
+            Assert.True(found.Length > 0, "no control " + name);
+            return found[0] as T;
+        }
+
+        public string Log => Get<RichTextBox>("messagTextBox").Text;
+
+        /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
+        public bool Until(Func<bool> condition, int timeoutMs = 15000)
+        {
+            var clock = Stopwatch.StartNew();
+            using (var context = new ApplicationContext())
+            using (var poll = new System.Windows.Forms.Timer { Interval = 20 })
+            {
+                poll.Tick += (s, e) =>
+                {
+                    // Asked again on every tick: a quit taken by a message box's own loop is lost.
+                    if (condition() || clock.ElapsedMilliseconds > timeoutMs)
+                    {
+                        context.ExitThread();
+                    }
+                };
+                poll.Start();
+                Application.Run(context);
+            }
+            return condition();
+        }
+
+        public void Wait(int ms)
+        {
+            var clock = Stopwatch.StartNew();
+            Until(() => clock.ElapsedMilliseconds >= ms, ms + 1000);
+        }
+
+        public object Private(string name)
+        {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            FieldInfo field = typeof(MainForm).GetField(name, all);
+            return field != null ? field.GetValue(Form) : typeof(MainForm).GetProperty(name, all).GetValue(Form);
+        }
+
+        public void Dispose()
+        {
+            closer.Stop();
+            closer.Dispose();
+            if (!Form.IsDisposed)
+            {
+                Form.Close();
+                Form.Dispose();
+            }
+            Common.openApi.AutoReconnectEnabled = false;
+            try { Directory.Delete(Constants.ProfileDir, true); } catch (IOException) { }
+        }
+    }
+}
