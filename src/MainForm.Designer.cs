@@ -982,7 +982,6 @@ namespace SolriRa
             this.profitSellnumericUpDown.DecimalPlaces = 2;
             this.profitSellnumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.profitSellnumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.profitSellnumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.profitSellnumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.profitSellnumericUpDown.Name = "profitSellnumericUpDown";
             // 
@@ -999,7 +998,6 @@ namespace SolriRa
             this.lossSellnumericUpDown.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.lossSellnumericUpDown.Minimum = new decimal(new int[] { 10000000, 0, 0, -2147483648 });
             this.lossSellnumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.lossSellnumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.lossSellnumericUpDown.Value = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.lossSellnumericUpDown.Name = "lossSellnumericUpDown";
             // 
@@ -1034,7 +1032,6 @@ namespace SolriRa
             this.allSellNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.allSellNumericUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.allSellNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.allSellNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.allSellNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.allSellNumericUpDown.Name = "allSellNumericUpDown";
             // 
@@ -1220,7 +1217,6 @@ namespace SolriRa
             this.onceAmountNumericUpDown.DecimalPlaces = 2;
             this.onceAmountNumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.onceAmountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.onceAmountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.onceAmountNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.onceAmountNumericUpDown.Name = "onceAmountNumericUpDown";
             // 
@@ -1228,7 +1224,6 @@ namespace SolriRa
             // 
             this.onceRateAmountNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.onceRateAmountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.onceRateAmountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.onceRateAmountNumericUpDown.Value = new decimal(new int[] { 10, 0, 0, 0 });
             this.onceRateAmountNumericUpDown.Name = "onceRateAmountNumericUpDown";
             // 
@@ -1243,7 +1238,6 @@ namespace SolriRa
             // 
             this.totalCountNumericUpDown.Maximum = new decimal(new int[] { 30, 0, 0, 0 });
             this.totalCountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.totalCountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.totalCountNumericUpDown.Value = new decimal(new int[] { 10, 0, 0, 0 });
             this.totalCountNumericUpDown.Name = "totalCountNumericUpDown";
             // 
@@ -1277,7 +1271,6 @@ namespace SolriRa
             this.buyHogaNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyHogaNumericUpDown.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.buyHogaNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.buyHogaNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyHogaNumericUpDown.Name = "buyHogaNumericUpDown";
             // 
             // buyTimeCheckBox
@@ -1337,7 +1330,6 @@ namespace SolriRa
             // 
             this.buyWaitSecondNumericUpDown.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
             this.buyWaitSecondNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.buyWaitSecondNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyWaitSecondNumericUpDown.Value = new decimal(new int[] { 60, 0, 0, 0 });
             this.buyWaitSecondNumericUpDown.Name = "buyWaitSecondNumericUpDown";
             // 
@@ -1413,7 +1405,6 @@ namespace SolriRa
             this.takeProfitNumericUpDown.DecimalPlaces = 2;
             this.takeProfitNumericUpDown.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.takeProfitNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.takeProfitNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.takeProfitNumericUpDown.Value = new decimal(new int[] { 3, 0, 0, 0 });
             this.takeProfitNumericUpDown.Name = "takeProfitNumericUpDown";
             // 
@@ -1431,7 +1422,6 @@ namespace SolriRa
             this.stopLossNumericUpDown.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.stopLossNumericUpDown.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.stopLossNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.stopLossNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.stopLossNumericUpDown.Value = new decimal(new int[] { 3, 0, 0, -2147483648 });
             this.stopLossNumericUpDown.Name = "stopLossNumericUpDown";
             // 
@@ -1455,7 +1445,6 @@ namespace SolriRa
             this.startProfitNumericUpDown.DecimalPlaces = 2;
             this.startProfitNumericUpDown.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.startProfitNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.startProfitNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.startProfitNumericUpDown.Value = new decimal(new int[] { 2, 0, 0, 0 });
             this.startProfitNumericUpDown.Name = "startProfitNumericUpDown";
             // 
@@ -1472,7 +1461,6 @@ namespace SolriRa
             this.stopProfitNumericUpDown.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.stopProfitNumericUpDown.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.stopProfitNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.stopProfitNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.stopProfitNumericUpDown.Value = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.stopProfitNumericUpDown.Name = "stopProfitNumericUpDown";
             // 
@@ -1496,7 +1484,6 @@ namespace SolriRa
             this.startProfitNumericUpDown3.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.startProfitNumericUpDown3.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.startProfitNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.startProfitNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.startProfitNumericUpDown3.Value = new decimal(new int[] { 2, 0, 0, -2147483648 });
             this.startProfitNumericUpDown3.Name = "startProfitNumericUpDown3";
             // 
@@ -1512,7 +1499,6 @@ namespace SolriRa
             this.stopProfitNumericUpDown3.DecimalPlaces = 2;
             this.stopProfitNumericUpDown3.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.stopProfitNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.stopProfitNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.stopProfitNumericUpDown3.Value = new decimal(new int[] { 1, 0, 0, 0 });
             this.stopProfitNumericUpDown3.Name = "stopProfitNumericUpDown3";
             // 
@@ -1546,7 +1532,6 @@ namespace SolriRa
             this.sellHogaNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellHogaNumericUpDown.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.sellHogaNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.sellHogaNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sellHogaNumericUpDown.Name = "sellHogaNumericUpDown";
             // 
             // sellCancelCheckBox
@@ -1560,7 +1545,6 @@ namespace SolriRa
             // 
             this.sellWaitSecondNumericUpDown.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
             this.sellWaitSecondNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.sellWaitSecondNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sellWaitSecondNumericUpDown.Value = new decimal(new int[] { 60, 0, 0, 0 });
             this.sellWaitSecondNumericUpDown.Name = "sellWaitSecondNumericUpDown";
             // 
@@ -1582,7 +1566,6 @@ namespace SolriRa
             // 
             this.delaySellNumericUpDown.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
             this.delaySellNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.delaySellNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.delaySellNumericUpDown.Value = new decimal(new int[] { 10, 0, 0, 0 });
             this.delaySellNumericUpDown.Name = "delaySellNumericUpDown";
             // 
@@ -1597,7 +1580,6 @@ namespace SolriRa
             // 
             this.timeSellNumericUpDown.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
             this.timeSellNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.timeSellNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.timeSellNumericUpDown.Value = new decimal(new int[] { 60, 0, 0, 0 });
             this.timeSellNumericUpDown.Name = "timeSellNumericUpDown";
             // 
@@ -1703,7 +1685,6 @@ namespace SolriRa
             this.waterRateNumericUpDown1.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.waterRateNumericUpDown1.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.waterRateNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.waterRateNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterRateNumericUpDown1.Value = new decimal(new int[] { 2, 0, 0, -2147483648 });
             this.waterRateNumericUpDown1.Name = "waterRateNumericUpDown1";
             // 
@@ -1712,7 +1693,6 @@ namespace SolriRa
             this.waterCountNumericUpDown1.DecimalPlaces = 2;
             this.waterCountNumericUpDown1.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.waterCountNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.waterCountNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterCountNumericUpDown1.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterCountNumericUpDown1.Name = "waterCountNumericUpDown1";
             // 
@@ -1720,7 +1700,6 @@ namespace SolriRa
             // 
             this.waterPercentNumericUpDown1.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.waterPercentNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.waterPercentNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterPercentNumericUpDown1.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterPercentNumericUpDown1.Name = "waterPercentNumericUpDown1";
             // 
@@ -1737,7 +1716,6 @@ namespace SolriRa
             this.waterRateNumericUpDown2.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.waterRateNumericUpDown2.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.waterRateNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.waterRateNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterRateNumericUpDown2.Value = new decimal(new int[] { 4, 0, 0, -2147483648 });
             this.waterRateNumericUpDown2.Name = "waterRateNumericUpDown2";
             // 
@@ -1746,7 +1724,6 @@ namespace SolriRa
             this.waterCountNumericUpDown2.DecimalPlaces = 2;
             this.waterCountNumericUpDown2.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.waterCountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.waterCountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterCountNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterCountNumericUpDown2.Name = "waterCountNumericUpDown2";
             // 
@@ -1754,7 +1731,6 @@ namespace SolriRa
             // 
             this.waterPercentNumericUpDown2.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.waterPercentNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.waterPercentNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterPercentNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterPercentNumericUpDown2.Name = "waterPercentNumericUpDown2";
             // 
@@ -1771,7 +1747,6 @@ namespace SolriRa
             this.waterRateNumericUpDown3.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.waterRateNumericUpDown3.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.waterRateNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.waterRateNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterRateNumericUpDown3.Value = new decimal(new int[] { 6, 0, 0, -2147483648 });
             this.waterRateNumericUpDown3.Name = "waterRateNumericUpDown3";
             // 
@@ -1780,7 +1755,6 @@ namespace SolriRa
             this.waterCountNumericUpDown3.DecimalPlaces = 2;
             this.waterCountNumericUpDown3.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.waterCountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.waterCountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterCountNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterCountNumericUpDown3.Name = "waterCountNumericUpDown3";
             // 
@@ -1788,7 +1762,6 @@ namespace SolriRa
             // 
             this.waterPercentNumericUpDown3.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.waterPercentNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.waterPercentNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterPercentNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterPercentNumericUpDown3.Name = "waterPercentNumericUpDown3";
             // 
@@ -1805,7 +1778,6 @@ namespace SolriRa
             this.waterRateNumericUpDown4.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.waterRateNumericUpDown4.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.waterRateNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.waterRateNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterRateNumericUpDown4.Value = new decimal(new int[] { 8, 0, 0, -2147483648 });
             this.waterRateNumericUpDown4.Name = "waterRateNumericUpDown4";
             // 
@@ -1814,7 +1786,6 @@ namespace SolriRa
             this.waterCountNumericUpDown4.DecimalPlaces = 2;
             this.waterCountNumericUpDown4.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.waterCountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.waterCountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterCountNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterCountNumericUpDown4.Name = "waterCountNumericUpDown4";
             // 
@@ -1822,7 +1793,6 @@ namespace SolriRa
             // 
             this.waterPercentNumericUpDown4.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.waterPercentNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.waterPercentNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterPercentNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterPercentNumericUpDown4.Name = "waterPercentNumericUpDown4";
             // 
@@ -1839,7 +1809,6 @@ namespace SolriRa
             this.waterRateNumericUpDown5.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.waterRateNumericUpDown5.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.waterRateNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.waterRateNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterRateNumericUpDown5.Value = new decimal(new int[] { 10, 0, 0, -2147483648 });
             this.waterRateNumericUpDown5.Name = "waterRateNumericUpDown5";
             // 
@@ -1848,7 +1817,6 @@ namespace SolriRa
             this.waterCountNumericUpDown5.DecimalPlaces = 2;
             this.waterCountNumericUpDown5.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.waterCountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.waterCountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterCountNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterCountNumericUpDown5.Name = "waterCountNumericUpDown5";
             // 
@@ -1856,7 +1824,6 @@ namespace SolriRa
             // 
             this.waterPercentNumericUpDown5.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.waterPercentNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.waterPercentNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterPercentNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.waterPercentNumericUpDown5.Name = "waterPercentNumericUpDown5";
             // 
@@ -1872,7 +1839,6 @@ namespace SolriRa
             this.waterProfitNumericUpDown.DecimalPlaces = 2;
             this.waterProfitNumericUpDown.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.waterProfitNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.waterProfitNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.waterProfitNumericUpDown.Value = new decimal(new int[] { 1, 0, 0, 0 });
             this.waterProfitNumericUpDown.Name = "waterProfitNumericUpDown";
             // 
@@ -1974,7 +1940,6 @@ namespace SolriRa
             this.fireRateNumericUpDown1.DecimalPlaces = 2;
             this.fireRateNumericUpDown1.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fireRateNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.fireRateNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireRateNumericUpDown1.Value = new decimal(new int[] { 2, 0, 0, 0 });
             this.fireRateNumericUpDown1.Name = "fireRateNumericUpDown1";
             // 
@@ -1983,7 +1948,6 @@ namespace SolriRa
             this.fireCountNumericUpDown1.DecimalPlaces = 2;
             this.fireCountNumericUpDown1.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.fireCountNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.fireCountNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireCountNumericUpDown1.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.fireCountNumericUpDown1.Name = "fireCountNumericUpDown1";
             // 
@@ -1991,7 +1955,6 @@ namespace SolriRa
             // 
             this.firePercentNumericUpDown1.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.firePercentNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.firePercentNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.firePercentNumericUpDown1.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.firePercentNumericUpDown1.Name = "firePercentNumericUpDown1";
             // 
@@ -2007,7 +1970,6 @@ namespace SolriRa
             this.fireRateNumericUpDown2.DecimalPlaces = 2;
             this.fireRateNumericUpDown2.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fireRateNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.fireRateNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireRateNumericUpDown2.Value = new decimal(new int[] { 4, 0, 0, 0 });
             this.fireRateNumericUpDown2.Name = "fireRateNumericUpDown2";
             // 
@@ -2016,7 +1978,6 @@ namespace SolriRa
             this.fireCountNumericUpDown2.DecimalPlaces = 2;
             this.fireCountNumericUpDown2.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.fireCountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.fireCountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireCountNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.fireCountNumericUpDown2.Name = "fireCountNumericUpDown2";
             // 
@@ -2024,7 +1985,6 @@ namespace SolriRa
             // 
             this.firePercentNumericUpDown2.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.firePercentNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.firePercentNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.firePercentNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.firePercentNumericUpDown2.Name = "firePercentNumericUpDown2";
             // 
@@ -2040,7 +2000,6 @@ namespace SolriRa
             this.fireRateNumericUpDown3.DecimalPlaces = 2;
             this.fireRateNumericUpDown3.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fireRateNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.fireRateNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireRateNumericUpDown3.Value = new decimal(new int[] { 6, 0, 0, 0 });
             this.fireRateNumericUpDown3.Name = "fireRateNumericUpDown3";
             // 
@@ -2049,7 +2008,6 @@ namespace SolriRa
             this.fireCountNumericUpDown3.DecimalPlaces = 2;
             this.fireCountNumericUpDown3.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.fireCountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.fireCountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireCountNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.fireCountNumericUpDown3.Name = "fireCountNumericUpDown3";
             // 
@@ -2057,7 +2015,6 @@ namespace SolriRa
             // 
             this.firePercentNumericUpDown3.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.firePercentNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.firePercentNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.firePercentNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.firePercentNumericUpDown3.Name = "firePercentNumericUpDown3";
             // 
@@ -2073,7 +2030,6 @@ namespace SolriRa
             this.fireRateNumericUpDown4.DecimalPlaces = 2;
             this.fireRateNumericUpDown4.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fireRateNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.fireRateNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireRateNumericUpDown4.Value = new decimal(new int[] { 8, 0, 0, 0 });
             this.fireRateNumericUpDown4.Name = "fireRateNumericUpDown4";
             // 
@@ -2082,7 +2038,6 @@ namespace SolriRa
             this.fireCountNumericUpDown4.DecimalPlaces = 2;
             this.fireCountNumericUpDown4.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.fireCountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.fireCountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireCountNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.fireCountNumericUpDown4.Name = "fireCountNumericUpDown4";
             // 
@@ -2090,7 +2045,6 @@ namespace SolriRa
             // 
             this.firePercentNumericUpDown4.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.firePercentNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.firePercentNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.firePercentNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.firePercentNumericUpDown4.Name = "firePercentNumericUpDown4";
             // 
@@ -2106,7 +2060,6 @@ namespace SolriRa
             this.fireRateNumericUpDown5.DecimalPlaces = 2;
             this.fireRateNumericUpDown5.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.fireRateNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.fireRateNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireRateNumericUpDown5.Value = new decimal(new int[] { 10, 0, 0, 0 });
             this.fireRateNumericUpDown5.Name = "fireRateNumericUpDown5";
             // 
@@ -2115,7 +2068,6 @@ namespace SolriRa
             this.fireCountNumericUpDown5.DecimalPlaces = 2;
             this.fireCountNumericUpDown5.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.fireCountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.fireCountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.fireCountNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.fireCountNumericUpDown5.Name = "fireCountNumericUpDown5";
             // 
@@ -2123,7 +2075,6 @@ namespace SolriRa
             // 
             this.firePercentNumericUpDown5.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.firePercentNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.firePercentNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.firePercentNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.firePercentNumericUpDown5.Name = "firePercentNumericUpDown5";
             // 
@@ -2267,7 +2218,6 @@ namespace SolriRa
             this.divideRateNumericUpDown1.DecimalPlaces = 2;
             this.divideRateNumericUpDown1.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.divideRateNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.divideRateNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideRateNumericUpDown1.Value = new decimal(new int[] { 2, 0, 0, 0 });
             this.divideRateNumericUpDown1.Name = "divideRateNumericUpDown1";
             // 
@@ -2275,7 +2225,6 @@ namespace SolriRa
             // 
             this.divideCountNumericUpDown1.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideCountNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.divideCountNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideCountNumericUpDown1.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideCountNumericUpDown1.Name = "divideCountNumericUpDown1";
             // 
@@ -2284,7 +2233,6 @@ namespace SolriRa
             this.divideAmountNumericUpDown1.DecimalPlaces = 2;
             this.divideAmountNumericUpDown1.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideAmountNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.divideAmountNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideAmountNumericUpDown1.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideAmountNumericUpDown1.Name = "divideAmountNumericUpDown1";
             // 
@@ -2300,7 +2248,6 @@ namespace SolriRa
             this.divideRateNumericUpDown2.DecimalPlaces = 2;
             this.divideRateNumericUpDown2.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.divideRateNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.divideRateNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideRateNumericUpDown2.Value = new decimal(new int[] { 4, 0, 0, 0 });
             this.divideRateNumericUpDown2.Name = "divideRateNumericUpDown2";
             // 
@@ -2308,7 +2255,6 @@ namespace SolriRa
             // 
             this.divideCountNumericUpDown2.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideCountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.divideCountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideCountNumericUpDown2.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideCountNumericUpDown2.Name = "divideCountNumericUpDown2";
             // 
@@ -2317,7 +2263,6 @@ namespace SolriRa
             this.divideAmountNumericUpDown2.DecimalPlaces = 2;
             this.divideAmountNumericUpDown2.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideAmountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.divideAmountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideAmountNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideAmountNumericUpDown2.Name = "divideAmountNumericUpDown2";
             // 
@@ -2333,7 +2278,6 @@ namespace SolriRa
             this.divideRateNumericUpDown3.DecimalPlaces = 2;
             this.divideRateNumericUpDown3.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.divideRateNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.divideRateNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideRateNumericUpDown3.Value = new decimal(new int[] { 6, 0, 0, 0 });
             this.divideRateNumericUpDown3.Name = "divideRateNumericUpDown3";
             // 
@@ -2341,7 +2285,6 @@ namespace SolriRa
             // 
             this.divideCountNumericUpDown3.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideCountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.divideCountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideCountNumericUpDown3.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideCountNumericUpDown3.Name = "divideCountNumericUpDown3";
             // 
@@ -2350,7 +2293,6 @@ namespace SolriRa
             this.divideAmountNumericUpDown3.DecimalPlaces = 2;
             this.divideAmountNumericUpDown3.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideAmountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.divideAmountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideAmountNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideAmountNumericUpDown3.Name = "divideAmountNumericUpDown3";
             // 
@@ -2366,7 +2308,6 @@ namespace SolriRa
             this.divideRateNumericUpDown4.DecimalPlaces = 2;
             this.divideRateNumericUpDown4.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.divideRateNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.divideRateNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideRateNumericUpDown4.Value = new decimal(new int[] { 8, 0, 0, 0 });
             this.divideRateNumericUpDown4.Name = "divideRateNumericUpDown4";
             // 
@@ -2374,7 +2315,6 @@ namespace SolriRa
             // 
             this.divideCountNumericUpDown4.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideCountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.divideCountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideCountNumericUpDown4.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideCountNumericUpDown4.Name = "divideCountNumericUpDown4";
             // 
@@ -2383,7 +2323,6 @@ namespace SolriRa
             this.divideAmountNumericUpDown4.DecimalPlaces = 2;
             this.divideAmountNumericUpDown4.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideAmountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.divideAmountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideAmountNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideAmountNumericUpDown4.Name = "divideAmountNumericUpDown4";
             // 
@@ -2399,7 +2338,6 @@ namespace SolriRa
             this.divideRateNumericUpDown5.DecimalPlaces = 2;
             this.divideRateNumericUpDown5.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.divideRateNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.divideRateNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideRateNumericUpDown5.Value = new decimal(new int[] { 10, 0, 0, 0 });
             this.divideRateNumericUpDown5.Name = "divideRateNumericUpDown5";
             // 
@@ -2407,7 +2345,6 @@ namespace SolriRa
             // 
             this.divideCountNumericUpDown5.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideCountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.divideCountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideCountNumericUpDown5.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideCountNumericUpDown5.Name = "divideCountNumericUpDown5";
             // 
@@ -2416,7 +2353,6 @@ namespace SolriRa
             this.divideAmountNumericUpDown5.DecimalPlaces = 2;
             this.divideAmountNumericUpDown5.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideAmountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.divideAmountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideAmountNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideAmountNumericUpDown5.Name = "divideAmountNumericUpDown5";
             // 
@@ -2433,7 +2369,6 @@ namespace SolriRa
             this.divideResetSellNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideResetSellNumericUpDown.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.divideResetSellNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.divideResetSellNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideResetSellNumericUpDown.Value = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.divideResetSellNumericUpDown.Name = "divideResetSellNumericUpDown";
             // 
@@ -2493,7 +2428,6 @@ namespace SolriRa
             this.divideLossRateNumericUpDown1.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.divideLossRateNumericUpDown1.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.divideLossRateNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossRateNumericUpDown1.Value = new decimal(new int[] { 2, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown1.Name = "divideLossRateNumericUpDown1";
             // 
@@ -2501,7 +2435,6 @@ namespace SolriRa
             // 
             this.divideLossCountNumericUpDown1.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossCountNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.divideLossCountNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossCountNumericUpDown1.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideLossCountNumericUpDown1.Name = "divideLossCountNumericUpDown1";
             // 
@@ -2510,7 +2443,6 @@ namespace SolriRa
             this.divideLossAmountNumericUpDown1.DecimalPlaces = 2;
             this.divideLossAmountNumericUpDown1.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideLossAmountNumericUpDown1.Size = new System.Drawing.Size(100, 21);
-            this.divideLossAmountNumericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossAmountNumericUpDown1.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossAmountNumericUpDown1.Name = "divideLossAmountNumericUpDown1";
             // 
@@ -2527,7 +2459,6 @@ namespace SolriRa
             this.divideLossRateNumericUpDown2.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.divideLossRateNumericUpDown2.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.divideLossRateNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossRateNumericUpDown2.Value = new decimal(new int[] { 4, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown2.Name = "divideLossRateNumericUpDown2";
             // 
@@ -2535,7 +2466,6 @@ namespace SolriRa
             // 
             this.divideLossCountNumericUpDown2.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossCountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.divideLossCountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossCountNumericUpDown2.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideLossCountNumericUpDown2.Name = "divideLossCountNumericUpDown2";
             // 
@@ -2544,7 +2474,6 @@ namespace SolriRa
             this.divideLossAmountNumericUpDown2.DecimalPlaces = 2;
             this.divideLossAmountNumericUpDown2.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideLossAmountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.divideLossAmountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossAmountNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossAmountNumericUpDown2.Name = "divideLossAmountNumericUpDown2";
             // 
@@ -2561,7 +2490,6 @@ namespace SolriRa
             this.divideLossRateNumericUpDown3.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.divideLossRateNumericUpDown3.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.divideLossRateNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossRateNumericUpDown3.Value = new decimal(new int[] { 6, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown3.Name = "divideLossRateNumericUpDown3";
             // 
@@ -2569,7 +2497,6 @@ namespace SolriRa
             // 
             this.divideLossCountNumericUpDown3.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossCountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.divideLossCountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossCountNumericUpDown3.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideLossCountNumericUpDown3.Name = "divideLossCountNumericUpDown3";
             // 
@@ -2578,7 +2505,6 @@ namespace SolriRa
             this.divideLossAmountNumericUpDown3.DecimalPlaces = 2;
             this.divideLossAmountNumericUpDown3.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideLossAmountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.divideLossAmountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossAmountNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossAmountNumericUpDown3.Name = "divideLossAmountNumericUpDown3";
             // 
@@ -2595,7 +2521,6 @@ namespace SolriRa
             this.divideLossRateNumericUpDown4.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.divideLossRateNumericUpDown4.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.divideLossRateNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossRateNumericUpDown4.Value = new decimal(new int[] { 8, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown4.Name = "divideLossRateNumericUpDown4";
             // 
@@ -2603,7 +2528,6 @@ namespace SolriRa
             // 
             this.divideLossCountNumericUpDown4.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossCountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.divideLossCountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossCountNumericUpDown4.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideLossCountNumericUpDown4.Name = "divideLossCountNumericUpDown4";
             // 
@@ -2612,7 +2536,6 @@ namespace SolriRa
             this.divideLossAmountNumericUpDown4.DecimalPlaces = 2;
             this.divideLossAmountNumericUpDown4.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideLossAmountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.divideLossAmountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossAmountNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossAmountNumericUpDown4.Name = "divideLossAmountNumericUpDown4";
             // 
@@ -2629,7 +2552,6 @@ namespace SolriRa
             this.divideLossRateNumericUpDown5.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
             this.divideLossRateNumericUpDown5.Minimum = new decimal(new int[] { 100, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.divideLossRateNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossRateNumericUpDown5.Value = new decimal(new int[] { 10, 0, 0, -2147483648 });
             this.divideLossRateNumericUpDown5.Name = "divideLossRateNumericUpDown5";
             // 
@@ -2637,7 +2559,6 @@ namespace SolriRa
             // 
             this.divideLossCountNumericUpDown5.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossCountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.divideLossCountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossCountNumericUpDown5.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.divideLossCountNumericUpDown5.Name = "divideLossCountNumericUpDown5";
             // 
@@ -2646,7 +2567,6 @@ namespace SolriRa
             this.divideLossAmountNumericUpDown5.DecimalPlaces = 2;
             this.divideLossAmountNumericUpDown5.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.divideLossAmountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.divideLossAmountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.divideLossAmountNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.divideLossAmountNumericUpDown5.Name = "divideLossAmountNumericUpDown5";
             // 
@@ -2703,7 +2623,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown.Name = "buyCondAmountNumericUpDown";
             // 
@@ -2719,7 +2638,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown2.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown2.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown2.Name = "buyCondAmountNumericUpDown2";
             // 
@@ -2735,7 +2653,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown3.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown3.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown3.Name = "buyCondAmountNumericUpDown3";
             // 
@@ -2751,7 +2668,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown4.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown4.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown4.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown4.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown4.Name = "buyCondAmountNumericUpDown4";
             // 
@@ -2767,7 +2683,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown5.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown5.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown5.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown5.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown5.Name = "buyCondAmountNumericUpDown5";
             // 
@@ -2783,7 +2698,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown6.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown6.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown6.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown6.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown6.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown6.Name = "buyCondAmountNumericUpDown6";
             // 
@@ -2799,7 +2713,6 @@ namespace SolriRa
             this.buyCondAmountNumericUpDown7.DecimalPlaces = 2;
             this.buyCondAmountNumericUpDown7.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.buyCondAmountNumericUpDown7.Size = new System.Drawing.Size(100, 21);
-            this.buyCondAmountNumericUpDown7.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.buyCondAmountNumericUpDown7.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.buyCondAmountNumericUpDown7.Name = "buyCondAmountNumericUpDown7";
             // 
@@ -2850,7 +2763,6 @@ namespace SolriRa
             // 
             this.sellCondRateNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellCondRateNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.sellCondRateNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sellCondRateNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellCondRateNumericUpDown.Name = "sellCondRateNumericUpDown";
             // 
@@ -2865,7 +2777,6 @@ namespace SolriRa
             // 
             this.sellCondRateNumericUpDown2.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellCondRateNumericUpDown2.Size = new System.Drawing.Size(100, 21);
-            this.sellCondRateNumericUpDown2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sellCondRateNumericUpDown2.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellCondRateNumericUpDown2.Name = "sellCondRateNumericUpDown2";
             // 
@@ -2880,7 +2791,6 @@ namespace SolriRa
             // 
             this.sellCondRateNumericUpDown3.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellCondRateNumericUpDown3.Size = new System.Drawing.Size(100, 21);
-            this.sellCondRateNumericUpDown3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.sellCondRateNumericUpDown3.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.sellCondRateNumericUpDown3.Name = "sellCondRateNumericUpDown3";
             // 
@@ -2964,7 +2874,6 @@ namespace SolriRa
             // 
             this.tradingviewPercentNumericUpDown.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.tradingviewPercentNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tradingviewPercentNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tradingviewPercentNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.tradingviewPercentNumericUpDown.Name = "tradingviewPercentNumericUpDown";
             // 
@@ -2973,7 +2882,6 @@ namespace SolriRa
             this.tradingviewCountNumericUpDown.DecimalPlaces = 2;
             this.tradingviewCountNumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.tradingviewCountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tradingviewCountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tradingviewCountNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.tradingviewCountNumericUpDown.Name = "tradingviewCountNumericUpDown";
             // 
@@ -2989,7 +2897,6 @@ namespace SolriRa
             this.tradingviewMaxNumericUpDown.DecimalPlaces = 2;
             this.tradingviewMaxNumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.tradingviewMaxNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tradingviewMaxNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tradingviewMaxNumericUpDown.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             this.tradingviewMaxNumericUpDown.Name = "tradingviewMaxNumericUpDown";
             // 
@@ -3004,7 +2911,6 @@ namespace SolriRa
             // 
             this.tradingviewMaxCountNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.tradingviewMaxCountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tradingviewMaxCountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tradingviewMaxCountNumericUpDown.Value = new decimal(new int[] { 3, 0, 0, 0 });
             this.tradingviewMaxCountNumericUpDown.Name = "tradingviewMaxCountNumericUpDown";
             // 
@@ -3117,7 +3023,6 @@ namespace SolriRa
             // 
             this.tvPercentNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.tvPercentNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tvPercentNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tvPercentNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.tvPercentNumericUpDown.Name = "tvPercentNumericUpDown";
             // 
@@ -3126,7 +3031,6 @@ namespace SolriRa
             this.tvCountNumericUpDown.DecimalPlaces = 2;
             this.tvCountNumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.tvCountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tvCountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tvCountNumericUpDown.Value = new decimal(new int[] { 100, 0, 0, 0 });
             this.tvCountNumericUpDown.Name = "tvCountNumericUpDown";
             // 
@@ -3142,7 +3046,6 @@ namespace SolriRa
             this.tvMaxNumericUpDown.DecimalPlaces = 2;
             this.tvMaxNumericUpDown.Maximum = new decimal(new int[] { 10000000, 0, 0, 0 });
             this.tvMaxNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tvMaxNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tvMaxNumericUpDown.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             this.tvMaxNumericUpDown.Name = "tvMaxNumericUpDown";
             // 
@@ -3157,7 +3060,6 @@ namespace SolriRa
             // 
             this.tvMaxCountNumericUpDown.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.tvMaxCountNumericUpDown.Size = new System.Drawing.Size(100, 21);
-            this.tvMaxCountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tvMaxCountNumericUpDown.Value = new decimal(new int[] { 3, 0, 0, 0 });
             this.tvMaxCountNumericUpDown.Name = "tvMaxCountNumericUpDown";
             // 
@@ -3212,7 +3114,7 @@ namespace SolriRa
             // 
             // approveKeyTextBox
             // 
-            this.approveKeyTextBox.Size = new System.Drawing.Size(300, 21);
+            this.approveKeyTextBox.Size = new System.Drawing.Size(240, 21);
             this.approveKeyTextBox.Name = "approveKeyTextBox";
             // 
             // btnViewApproveKey
@@ -3352,7 +3254,7 @@ namespace SolriRa
             // 
             // apiKeyTextBox
             // 
-            this.apiKeyTextBox.Size = new System.Drawing.Size(300, 21);
+            this.apiKeyTextBox.Size = new System.Drawing.Size(240, 21);
             this.apiKeyTextBox.Name = "apiKeyTextBox";
             // 
             // btnViewApiKey
@@ -3371,7 +3273,7 @@ namespace SolriRa
             // 
             // secretKeyTextBox
             // 
-            this.secretKeyTextBox.Size = new System.Drawing.Size(300, 21);
+            this.secretKeyTextBox.Size = new System.Drawing.Size(240, 21);
             this.secretKeyTextBox.Name = "secretKeyTextBox";
             // 
             // btnViewSecretKey
@@ -3398,7 +3300,7 @@ namespace SolriRa
             // 
             // telegramTokenTextBox
             // 
-            this.telegramTokenTextBox.Size = new System.Drawing.Size(300, 21);
+            this.telegramTokenTextBox.Size = new System.Drawing.Size(240, 21);
             this.telegramTokenTextBox.Name = "telegramTokenTextBox";
             // 
             // btnViewToken
@@ -3417,7 +3319,7 @@ namespace SolriRa
             // 
             // telegramChatIdTextBox
             // 
-            this.telegramChatIdTextBox.Size = new System.Drawing.Size(300, 21);
+            this.telegramChatIdTextBox.Size = new System.Drawing.Size(240, 21);
             this.telegramChatIdTextBox.Name = "telegramChatIdTextBox";
             // 
             // btnViewChatId
@@ -3447,14 +3349,14 @@ namespace SolriRa
             // 
             // saveButton
             // 
-            this.saveButton.Size = new System.Drawing.Size(110, 28);
+            this.saveButton.Size = new System.Drawing.Size(80, 28);
             this.saveButton.UseVisualStyleBackColor = true;
             this.saveButton.Name = "saveButton";
             this.saveButton.Text = "설정저장";
             // 
             // loadButton
             // 
-            this.loadButton.Size = new System.Drawing.Size(110, 28);
+            this.loadButton.Size = new System.Drawing.Size(80, 28);
             this.loadButton.UseVisualStyleBackColor = true;
             this.loadButton.Name = "loadButton";
             this.loadButton.Text = "설정불러오기";
@@ -3466,14 +3368,14 @@ namespace SolriRa
             // 
             // buyResetButton
             // 
-            this.buyResetButton.Size = new System.Drawing.Size(110, 28);
+            this.buyResetButton.Size = new System.Drawing.Size(80, 28);
             this.buyResetButton.UseVisualStyleBackColor = true;
             this.buyResetButton.Name = "buyResetButton";
             this.buyResetButton.Text = "매수초기화";
             // 
             // allSellStockButton
             // 
-            this.allSellStockButton.Size = new System.Drawing.Size(110, 28);
+            this.allSellStockButton.Size = new System.Drawing.Size(80, 28);
             this.allSellStockButton.UseVisualStyleBackColor = true;
             this.allSellStockButton.Name = "allSellStockButton";
             this.allSellStockButton.Text = "전체매도";
@@ -3485,14 +3387,14 @@ namespace SolriRa
             // 
             // updateButton
             // 
-            this.updateButton.Size = new System.Drawing.Size(110, 28);
+            this.updateButton.Size = new System.Drawing.Size(80, 28);
             this.updateButton.UseVisualStyleBackColor = true;
             this.updateButton.Name = "updateButton";
             this.updateButton.Text = "업데이트";
             // 
             // manualButton
             // 
-            this.manualButton.Size = new System.Drawing.Size(110, 28);
+            this.manualButton.Size = new System.Drawing.Size(80, 28);
             this.manualButton.UseVisualStyleBackColor = true;
             this.manualButton.Name = "manualButton";
             this.manualButton.Text = "매뉴얼";
@@ -3504,7 +3406,7 @@ namespace SolriRa
             // 
             // exitButton
             // 
-            this.exitButton.Size = new System.Drawing.Size(110, 28);
+            this.exitButton.Size = new System.Drawing.Size(80, 28);
             this.exitButton.UseVisualStyleBackColor = true;
             this.exitButton.Name = "exitButton";
             this.exitButton.Text = "종료";
