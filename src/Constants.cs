@@ -7,16 +7,16 @@ namespace SolriRa
     {
         public const string APP_VERSION = "1.0.3";
         public const string VERSION_PROCESS_NAME = "AutoUpdate.exe";
-        public const string TELEGRAM_URL = "https://api.telegram.org/bot";
+        public static readonly string TELEGRAM_URL = Environment.GetEnvironmentVariable("TELEGRAM_URL") ?? "https://api.telegram.org/bot";
 
         // 서버 주소 / WS
-        public const string MANGO_WEBSOCKET_PUBLIC_URL = "wss://ws.tradingservice.example";
-        public const string SERVER_URL = "https://api.tradingservice.example";
-        public const string CHECK_APPROVE_KEY_URL = SERVER_URL + "/client/checkApproveKey";
-        public const string GET_APPROVE_KEY_VALID_URL = SERVER_URL + "/client/getApproveKeyValid";
-        public const string RESISTER_APPROVE_KEY_URL = SERVER_URL + "/client/registerApproveKey";
-        public const string CHECK_APP_VERSION_URL = SERVER_URL + "/client/checkAppVersion";
-        public const string GET_APPROVE_KEY_DETAIL_URL = SERVER_URL + "/client/getApproveKeyDetail";
+        public static readonly string MANGO_WEBSOCKET_PUBLIC_URL = Environment.GetEnvironmentVariable("SOLRIRA_SIGNAL_URL") ?? "wss://ws.tradingservice.example";
+        public static readonly string SERVER_URL = Environment.GetEnvironmentVariable("SOLRIRA_SERVER_URL") ?? "https://api.tradingservice.example";
+        public static readonly string CHECK_APPROVE_KEY_URL = SERVER_URL + "/client/checkApproveKey";
+        public static readonly string GET_APPROVE_KEY_VALID_URL = SERVER_URL + "/client/getApproveKeyValid";
+        public static readonly string RESISTER_APPROVE_KEY_URL = SERVER_URL + "/client/registerApproveKey";
+        public static readonly string CHECK_APP_VERSION_URL = SERVER_URL + "/client/checkAppVersion";
+        public static readonly string GET_APPROVE_KEY_DETAIL_URL = SERVER_URL + "/client/getApproveKeyDetail";
 
         // 프로필별 데이터 폴더
         public static int ProfileIndex = 1;

@@ -15,7 +15,7 @@ namespace SolriRa {
     /// </summary>
     public class KiwoomRestService {
 
-        private const string BASE_URL = "https://api.kiwoom.com";
+        private static readonly string BASE_URL = Environment.GetEnvironmentVariable("KIWOOM_API_URL") ?? "https://api.kiwoom.com";
 
         // ───── 미국주식 API (ust*) ─────
         private const string URL_US_ACNT    = "/api/us/acnt";    // 미국주식 계좌 (잔고/체결/일자별 손익/예수금)
@@ -44,7 +44,7 @@ namespace SolriRa {
                 ["appkey"]    = appKey,
                 ["secretkey"] = secretKey
             };
-            var request = new HttpRequestMessage(HttpMethod.Post, "https://api.kiwoom.com/oauth2/token");
+            var request = new HttpRequestMessage(HttpMethod.Post, BASE_URL + "/oauth2/token");
             request.Content = new StringContent(body.ToString(), Encoding.UTF8, "application/json");
             try {
                 HttpResponseMessage response = await _http.SendAsync(request);
@@ -121,7 +121,7 @@ namespace SolriRa {
                 ["appkey"] = AppKey,
                 ["secretkey"] = SecretKey
             };
-            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "https://api.kiwoom.com/oauth2/approvalkey");
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, BASE_URL + "/oauth2/approvalkey");
             request.Content = (HttpContent)new StringContent(body.ToString(Formatting.None), Encoding.UTF8, "application/json");
             try
             {

@@ -17,7 +17,7 @@ namespace SolriRa
     /// </summary>
     public class KiwoomWebSocketService
     {
-        private const string WS_URL = "wss://api.kiwoom.com:10000/api/websocket";
+        private static readonly string WS_URL = Environment.GetEnvironmentVariable("KIWOOM_WS_URL") ?? "wss://api.kiwoom.com:10000/api/websocket";
 
         private ClientWebSocket _ws;
         private CancellationTokenSource _cts;

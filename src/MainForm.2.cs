@@ -385,7 +385,7 @@ namespace SolriRa
 				{
 					client.Timeout = TimeSpan.FromSeconds(5);
 
-					using (HttpResponseMessage response = await client.PostAsync("https://api.vendor.example/client/registerApproveKey", sendData))
+					using (HttpResponseMessage response = await client.PostAsync(Constants.RESISTER_APPROVE_KEY_URL, sendData))
 					{
 						using (HttpContent content = response.Content)
 						{
@@ -473,7 +473,7 @@ namespace SolriRa
 				{
 					client.Timeout = TimeSpan.FromSeconds(5);
 
-					using (HttpResponseMessage response = await client.PostAsync("https://api.vendor.example/client/getApproveKeyDetail", sendData))
+					using (HttpResponseMessage response = await client.PostAsync(Constants.GET_APPROVE_KEY_DETAIL_URL, sendData))
 					{
 						using (HttpContent content = response.Content)
 						{

@@ -207,7 +207,7 @@ namespace SolriRa
                         new KeyValuePair<string, string>("text", message)      // 메시지 내용
                     });
 
-                    string urlString = "https://api.telegram.org/bot" + _tokenValue + "/sendMessage";
+                    string urlString = Constants.TELEGRAM_URL + _tokenValue + "/sendMessage";
 
                     // 이제 입력된 정보를 이용해 텔레그램으로 POST 요청을 전송한다
                     using (HttpClient client = new HttpClient())

@@ -574,7 +574,7 @@ namespace SolriRa
                     // The 5-second timeout stops an unreachable server from leaving the status
                     // stuck on "connecting" for long.
                     httpClient.Timeout = TimeSpan.FromSeconds(5);
-                    var url = "https://api.hangyeol-system.example/client/getApproveKeyValid";
+                    var url = Constants.GET_APPROVE_KEY_VALID_URL;
 
                     using (var response = await httpClient.PostAsync(url, sendData))
                     {
@@ -717,7 +717,7 @@ namespace SolriRa
                 using (var httpClient = new HttpClient())
                 {
                     httpClient.Timeout = TimeSpan.FromSeconds(5);
-                    using (var response = await httpClient.PostAsync("https://api.hangyeol-system.example/client/checkAppVersion", version))
+                    using (var response = await httpClient.PostAsync(Constants.CHECK_APP_VERSION_URL, version))
                     using (HttpContent content = response.Content)
                     {
                         var result = await content.ReadAsStringAsync();

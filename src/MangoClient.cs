@@ -36,7 +36,7 @@ namespace SolriRa
             string apiKey    = approveKey;
             
             // WebSocket 서버 URI
-            string serverHost = "wss://ws.signal-relay.example";
+            string serverHost = Constants.MANGO_WEBSOCKET_PUBLIC_URL;
             // The key is added to the query string unencoded.
             string serverUri = serverHost + "?token=" + apiKey;
 

@@ -26,7 +26,17 @@ namespace SolriRa.Tests
         public DialogResult Answer = DialogResult.Yes;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
-        public FormHarness(string configJson = null)
+        /// <param name="configJson">Profile_N/configInfo.json to start from.</param>
+        /// <param name="standInData">Top-level fields that replace the stand-in's data file.</param>
+        public FormHarness(string configJson = null, object standInData = null)
+        {
+            // The stand-in, and with it the server settings, come before any program type is used.
+            StandInServer.Ensure();
+            StandInServer.Post("/stand-in/reset", standInData ?? new { });
+            Open(configJson);
+        }
+
+        private void Open(string configJson)
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Common.openApi = new KiwoomApiAdapter();
@@ -42,6 +52,8 @@ namespace SolriRa.Tests
             closer.Start();
             Form = new MainForm();
             Form.Show();
+            // The first idle runs the program's start-up checks, as Application.Run would.
+            Wait(300);
         }
 
         /// <summary>
@@ -101,6 +113,31 @@ namespace SolriRa.Tests
             Until(() => clock.ElapsedMilliseconds >= ms, ms + 1000);
         }
 
+        /// <summary>Types the stand-in's key pair into the key boxes and saves, as a user would.</summary>
+        public string SaveKeys(string apiKey = "STANDIN-APP-KEY", string secretKey = "STANDIN-SECRET-KEY")
+        {
+            Get<TextBox>("apiKeyTextBox").Text = apiKey;
+            Get<TextBox>("secretKeyTextBox").Text = secretKey;
+            return SaveSettings();
+        }
+
+        /// <summary>Clicks 설정저장 and returns what it wrote, to start another run from.</summary>
+        public string SaveSettings()
+        {
+            var settings = Get<TabControl>("tabControl3");
+            settings.SelectedTab = settings.TabPages["일반설정"];
+            Get<Button>("saveButton").PerformClick();
+            return File.ReadAllText(Constants.CONFIG_FILE_PATH);
+        }
+
+        /// <summary>The point just after the relay accepted the key: the Kiwoom login runs from here.</summary>
+        public void LoginBehindLicence()
+        {
+            SaveKeys();
+            Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
+            Assert.True(Until(() => Common.isLogin && Get<Label>("accountLabel").Text != ""), Log);
+        }
+
         public object Private(string name)
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -118,6 +155,7 @@ namespace SolriRa.Tests
                 Form.Dispose();
             }
             Common.openApi.AutoReconnectEnabled = false;
+            Common.openApi.Ws.Disconnect();
             try { Directory.Delete(Constants.ProfileDir, true); } catch (IOException) { }
         }
     }

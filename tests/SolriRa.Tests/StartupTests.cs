@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SolriRa.Tests
 {
-    public class StartupTests
+    public class StartupTests : StandInTests
     {
         [Fact]
         public void MainWindowOpensWithTabsGridsAndStartupLines()
