@@ -133,9 +133,48 @@ namespace SolriRa.Tests
         /// <summary>The point just after the relay accepted the key: the Kiwoom login runs from here.</summary>
         public void LoginBehindLicence()
         {
-            SaveKeys();
+            if ((string)Private("_apiKeyValue") == "") SaveKeys();
             Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
             Assert.True(Until(() => Common.isLogin && Get<Label>("accountLabel").Text != ""), Log);
+        }
+
+        /// <summary>
+        /// Auto trading as a user sets it up: in a first run the settings are chosen after login and
+        /// saved with 자동시작, and the next run logs in and starts trading by itself.
+        /// </summary>
+        public static FormHarness Trading(Action<FormHarness> settings, bool expectStart = true)
+        {
+            string saved;
+            using (var first = new FormHarness())
+            {
+                first.LoginBehindLicence();
+                Assert.True(first.Until(() => first.Get<ComboBox>("buyConditionComboBox").Items.Count > 1));
+                first.Get<CheckBox>("autoStartCheckBox").Checked = true;
+                first.Get<DateTimePicker>("buyTimePicker1").Value = new DateTime(2010, 1, 1, 0, 0, 0);
+                first.Get<DateTimePicker>("buyTimePicker2").Value = new DateTime(2010, 1, 1, 23, 59, 0);
+                settings(first);
+                saved = first.SaveSettings();
+            }
+            var h = new FormHarness(saved);
+            h.Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
+            if (expectStart)
+            {
+                Assert.True(h.Until(() => h.Log.Contains("조건검색식 실시간 종목 검색을 요청하였습니다.") && h.Get<Button>("stopButton").Enabled
+                    && !h.Get<ComboBox>("buyConditionComboBox").Enabled && h.Get<ComboBox>("buyConditionComboBox").Text != ""), h.Log);
+            }
+            return h;
+        }
+
+        /// <summary>Condition seqs the program has registered at the stand-in (GCNSRREQ type 1).</summary>
+        public static string[] RegisteredConditions() =>
+            StandInServer.State()["sessions"].SelectMany(s => s["conditions"]).Select(c => (string)c).Distinct().OrderBy(c => c).ToArray();
+
+        /// <summary>Clicks a grid cell's content (button or check box) as the mouse would.</summary>
+        public void ClickCell(string gridName, string column, int row)
+        {
+            var grid = Get<DataGridView>(gridName);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
         }
 
         public object Private(string name)

@@ -1,0 +1,101 @@
+using System.Linq;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace SolriRa.Tests
+{
+    public class ConditionTradingTests : StandInTests
+    {
+        private static JToken[] Orders() => StandInServer.State()["orders"].ToArray();
+
+        [Fact]
+        public void StartRegistersChosenConditionsAndStopClearsThem()
+        {
+            using (var h = FormHarness.Trading(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                f.Get<ComboBox>("sellConditionComboBox").SelectedItem = "매도신호";
+            }))
+            {
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().SequenceEqual(new[] { "1", "3" })), h.Log);
+                Assert.Contains("[매수조건식]급등주", h.Log);
+                Assert.False(h.Get<ComboBox>("sellConditionComboBox").Enabled);
+
+                h.Get<Button>("stopButton").PerformClick();
+                Assert.Contains("자동매매가 중지되었습니다.", h.Log);
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().Length == 0));
+                Assert.True(h.Get<ComboBox>("buyConditionComboBox").Enabled);
+                Assert.True(h.Get<Button>("startButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void StartRefusesWithoutLoginAndWithDuplicateConditions()
+        {
+            using (var h = FormHarness.Trading(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                f.Get<ComboBox>("buyConditionComboBox2").SelectedItem = "급등주";
+            }, expectStart: false))
+            {
+                Assert.True(h.Until(() => h.Dialogs.Contains("조건검색식은 중복해서 설정하실 수 없습니다.")), h.Log);
+                Assert.Empty(FormHarness.RegisteredConditions());
+            }
+            using (var h = FormHarness.Trading(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                var tabs = f.Get<TabControl>("tabControl3");
+                tabs.SelectedTab = tabs.TabPages["인증키등록"];
+                f.Get<Button>("btnViewApiKey").PerformClick();
+                f.Get<TextBox>("apiKeyTextBox").Text = "WRONG-KEY";
+            }, expectStart: false))
+            {
+                Assert.True(h.Until(() => h.Dialogs.Contains("먼저 로그인 하시기 바랍니다.")), h.Log);
+            }
+        }
+
+        [Fact]
+        public void ConditionHitsBuyOnEntryMarkExitsAndSellOnSellCondition()
+        {
+            using (var h = FormHarness.Trading(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                f.Get<NumericUpDown>("buyCondAmountNumericUpDown").Value = 1000m;
+                f.Get<ComboBox>("optionBuyComboBox").SelectedItem = "03:시장가";
+                f.Get<ComboBox>("sellConditionComboBox").SelectedItem = "매도신호";
+                f.Get<NumericUpDown>("sellCondRateNumericUpDown").Value = 50m;
+                f.Get<ComboBox>("optionSellComboBox").SelectedItem = "03:시장가";
+            }))
+            {
+                var found = h.Get<DataGridView>("conditionItemDataGridView");
+                Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "TSLA".Equals(r.Cells["조건종목_종목코드"].Value) && "포착".Equals(r.Cells["조건종목_구분"].Value))), h.Log);
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().Contains("1")));
+
+                StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = true });
+                Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "AAPL")), h.Log);
+                JToken buy = Orders().Single(o => (string)o["code"] == "AAPL");
+                Assert.Equal("buy", (string)buy["side"]);
+                Assert.Equal(10, (int)buy["qty"]);
+                Assert.Equal("03", (string)buy["type"]);
+
+                var auto = h.Get<DataGridView>("autoDataGridView");
+                Assert.True(h.Until(() => auto.Rows.Cast<DataGridViewRow>().Any(r => "매수체결".Equals(r.Cells["자동_구분"].Value))), h.Log);
+                var stock = h.Get<DataGridView>("stockDataGridView");
+                Assert.True(h.Until(() => stock.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value))), h.Log);
+
+                StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = false });
+                Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["조건종목_종목코드"].Value) && "이탈".Equals(r.Cells["조건종목_구분"].Value))), h.Log);
+
+                StandInServer.Post("/stand-in/condition", new { seq = "3", code = "MSFT", enter = true });
+                Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "MSFT")), h.Log);
+                JToken sell = Orders().Single(o => (string)o["code"] == "MSFT");
+                Assert.Equal("sell", (string)sell["side"]);
+                Assert.Equal(5, (int)sell["qty"]);
+                var sellRows = h.Get<DataGridView>("conditionISellDataGridView");
+                Assert.True(h.Until(() => sellRows.RowCount == 1 && "MSFT".Equals(sellRows["매도조건_종목코드", 0].Value)));
+                Assert.True(h.Until(() => auto.Rows.Cast<DataGridViewRow>().Any(r => "매도체결".Equals(r.Cells["자동_구분"].Value))), h.Log);
+            }
+        }
+    }
+}
