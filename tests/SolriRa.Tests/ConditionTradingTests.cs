@@ -33,13 +33,15 @@ namespace SolriRa.Tests
         [Fact]
         public void StartRefusesWithoutLoginAndWithDuplicateConditions()
         {
-            using (var h = FormHarness.Trading(f =>
+            using (var h = FormHarness.Trading(f => f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주"))
             {
-                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
-                f.Get<ComboBox>("buyConditionComboBox2").SelectedItem = "급등주";
-            }, expectStart: false))
-            {
-                Assert.True(h.Until(() => h.Dialogs.Contains("조건검색식은 중복해서 설정하실 수 없습니다.")), h.Log);
+                h.Get<Button>("stopButton").PerformClick();
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().Length == 0));
+                h.Get<ComboBox>("buyConditionComboBox2").SelectedItem = "급등주";
+                h.Get<Button>("startButton").PerformClick();
+                Assert.Contains("조건검색식은 중복해서 설정하실 수 없습니다.", h.Dialogs);
+                Assert.True(h.Get<Button>("startButton").Enabled);
+                h.Wait(2500);
                 Assert.Empty(FormHarness.RegisteredConditions());
             }
             using (var h = FormHarness.Trading(f =>

@@ -135,7 +135,7 @@ namespace SolriRa.Tests
         {
             if ((string)Private("_apiKeyValue") == "") SaveKeys();
             Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
-            Assert.True(Until(() => Common.isLogin && Get<Label>("accountLabel").Text != ""), Log);
+            Assert.True(Until(() => Common.isLogin && Get<Label>("accountLabel").Text != "" && Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), Log);
         }
 
         /// <summary>
@@ -157,6 +157,7 @@ namespace SolriRa.Tests
             }
             var h = new FormHarness(saved);
             h.Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
+            Assert.True(h.Until(() => h.Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), h.Log);
             if (expectStart)
             {
                 Assert.True(h.Until(() => h.Log.Contains("조건검색식 실시간 종목 검색을 요청하였습니다.") && h.Get<Button>("stopButton").Enabled
@@ -186,6 +187,8 @@ namespace SolriRa.Tests
 
         public void Dispose()
         {
+            // Replies still on their way finish against the open window.
+            Wait(300);
             closer.Stop();
             closer.Dispose();
             if (!Form.IsDisposed)
