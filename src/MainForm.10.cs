@@ -607,6 +607,8 @@ namespace SolriRa
                 int qty = ToInt(stockDataGridView["잔고_가능수량", index].Value);
                 decimal nowPrice = ToDec(stockDataGridView["잔고_현재가", index].Value);
 
+                // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
+                bool messageLoop = Application.MessageLoop;
                 using (CenterWinDialog centerWinDialog = new CenterWinDialog(this))
                 {
                     string message = "";
@@ -620,7 +622,7 @@ namespace SolriRa
 
                     // The Yes answer is acted on only while a message loop is running.
                     // CenterWinDialog only wraps the MessageBox call, while it is in scope.
-                    if (MessageBox.Show(message, caption, buttons) == DialogResult.Yes && Application.MessageLoop)
+                    if (MessageBox.Show(message, caption, buttons) == DialogResult.Yes && messageLoop)
                     {
 
                         CommonFunction.WriteMessage(messagTextBox, "-------------------------------------------");
@@ -644,6 +646,8 @@ namespace SolriRa
                 // Integer division rounds down: 7 shares becomes 3, and 1 share becomes 0.
                 qty = qty / 2;
 
+                // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
+                bool messageLoop = Application.MessageLoop;
                 using (CenterWinDialog centerWinDialog = new CenterWinDialog(this))
                 {
 
@@ -656,7 +660,7 @@ namespace SolriRa
                     var caption = "수동매도(절반)";
                     var buttons = MessageBoxButtons.YesNo;
 
-                    if (MessageBox.Show(message, caption, buttons) == DialogResult.Yes && Application.MessageLoop)
+                    if (MessageBox.Show(message, caption, buttons) == DialogResult.Yes && messageLoop)
                     {
 
                         CommonFunction.WriteMessage(messagTextBox, "-------------------------------------------");

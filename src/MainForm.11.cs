@@ -87,6 +87,8 @@ namespace SolriRa
                     // 0 and no order is sent.
                     nQty = (int)Math.Floor(buyAmount / nowPrice);
                 }
+                // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
+                bool messageLoop = Application.MessageLoop;
                 using (new CenterWinDialog(this))
                 {
                     if (MessageBox.Show("" + "해당종목을 매수 하시겠습니까 ? " +
@@ -96,7 +98,7 @@ namespace SolriRa
                     {
                         // Logging and ordering only happen while the form's message loop runs, so
                         // a confirmation answered during shutdown sends nothing.
-                        if (Application.MessageLoop)
+                        if (messageLoop)
                         {
                             CommonFunction.WriteMessage(messagTextBox,
                                 "-------------------------------------------");

@@ -881,6 +881,8 @@ namespace SolriRa
 
         private void allSellStockButton_Click(object sender, EventArgs e)
         {
+            // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
+            bool messageLoop = Application.MessageLoop;
             using (new CenterWinDialog(this))
             {
                 String message = "";
@@ -889,7 +891,7 @@ namespace SolriRa
                 DialogResult result = MessageBox.Show(message, "수동매도(전체)", MessageBoxButtons.YesNo);
                 // The MessageLoop check keeps the sell from running when no message loop is
                 // active.
-                if (result == DialogResult.Yes && Application.MessageLoop)
+                if (result == DialogResult.Yes && messageLoop)
                 {
                     allSellStock("전체종목매도");
 

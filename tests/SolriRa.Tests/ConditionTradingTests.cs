@@ -99,5 +99,84 @@ namespace SolriRa.Tests
                 Assert.True(h.Until(() => auto.Rows.Cast<DataGridViewRow>().Any(r => "매도체결".Equals(r.Cells["자동_구분"].Value))), h.Log);
             }
         }
+
+        [Fact]
+        public void BalanceGridButtonsSellHalfThenAllAndSaveExclusions()
+        {
+            using (var h = new FormHarness())
+            {
+                h.LoginBehindLicence();
+                var stock = h.Get<DataGridView>("stockDataGridView");
+                Assert.True(h.Until(() => stock.RowCount == 1));
+
+                stock["잔고_매수제외", 0].Value = true;
+                h.ClickCell("stockDataGridView", "잔고_매수제외", 0);
+                string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(Constants.ProfileDir, "orderList.json"));
+                Assert.Contains("MSFT", saved);
+                Assert.True(h.Log.Contains("[매수제외설정][Microsoft Corp][True]"), h.Log);
+
+                h.ClickCell("stockDataGridView", "잔고_절반매도", 0);
+                Assert.True(h.Until(() => Orders().Length == 1), h.Log);
+                Assert.Equal(5, (int)Orders()[0]["qty"]);
+                Assert.True(h.Until(() => "5".Equals(stock["잔고_가능수량", 0].Value?.ToString())), h.Log);
+
+                h.ClickCell("stockDataGridView", "잔고_매도", 0);
+                Assert.True(h.Until(() => Orders().Length == 2), h.Log);
+                Assert.Equal(5, (int)Orders()[1]["qty"]);
+                Assert.All(Orders(), o => Assert.Equal("sell", (string)o["side"]));
+                Assert.True(h.Until(() => stock.RowCount == 0), h.Log);
+            }
+        }
+
+        [Fact]
+        public void SellAllButtonSellsTheShareOfEveryHoldingNotExcluded()
+        {
+            var holdings = new[] { new { code = "MSFT", qty = "10", avgPrice = "390" }, new { code = "KO", qty = "20", avgPrice = "59" }, new { code = "AAPL", qty = "4", avgPrice = "90" } };
+            using (var h = new FormHarness(standInData: new { holdings }))
+            {
+                h.LoginBehindLicence();
+                var stock = h.Get<DataGridView>("stockDataGridView");
+                Assert.True(h.Until(() => stock.RowCount == 3));
+                int aapl = stock.Rows.Cast<DataGridViewRow>().First(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)).Index;
+                stock["잔고_매도제외", aapl].Value = true;
+                h.Get<NumericUpDown>("allSellNumericUpDown").Value = 50m;
+
+                h.InLoop(() => h.Get<Button>("allSellStockButton").PerformClick());
+                Assert.True(h.Until(() => Orders().Length == 2), h.Log);
+                Assert.Equal(new[] { "KO:10", "MSFT:5" }, Orders().Select(o => (string)o["code"] + ":" + (int)o["qty"]).OrderBy(x => x));
+                Assert.Contains("전체종목매도가 실행되었습니다.", h.Log);
+            }
+        }
+
+        [Fact]
+        public void LimitBuyRestsTicksBelowQuoteCancelButtonCancelsItAndRowButtonBuys()
+        {
+            using (var h = FormHarness.Trading(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                f.Get<NumericUpDown>("buyCondAmountNumericUpDown").Value = 1000m;
+                f.Get<NumericUpDown>("buyHogaNumericUpDown").Value = -2m;
+            }))
+            {
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().Contains("1")));
+                StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = true });
+                Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "AAPL")), h.Log);
+                JToken order = Orders().Single(o => (string)o["code"] == "AAPL");
+                Assert.Equal("99.98", (string)order["price"]);
+                Assert.Equal(10, (int)order["remaining"]);
+
+                var open = h.Get<DataGridView>("outstandingDataGridView");
+                Assert.True(h.Until(() => open.RowCount == 1), h.Log);
+                h.ClickCell("outstandingDataGridView", "미체결_주문취소", 0);
+                Assert.True(h.Until(() => (bool)Orders().Single(o => (string)o["code"] == "AAPL")["cancelled"]), h.Log);
+                var bought = (System.Collections.Generic.List<ItemInfo>)h.Private("buyItemList");
+                Assert.True(h.Until(() => !bought.Any(i => i.itemCode == "AAPL")));
+
+                var found = h.Get<DataGridView>("conditionItemDataGridView");
+                int tsla = found.Rows.Cast<DataGridViewRow>().First(r => "TSLA".Equals(r.Cells["조건종목_종목코드"].Value)).Index;
+                h.ClickCell("conditionItemDataGridView", "조건종목_매수", tsla);
+                Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "TSLA" && (string)o["side"] == "buy")), h.Log);
+            }
+        }
     }
 }

@@ -23,6 +23,7 @@ namespace SolriRa.Tests
 
         public MainForm Form { get; private set; }
         public readonly List<string> Dialogs = new List<string>();
+        private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
         public DialogResult Answer = DialogResult.Yes;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
@@ -72,6 +73,10 @@ namespace SolriRa.Tests
             }
             foreach (Form box in boxes)
             {
+                // A box is answered once it shows; one that Mono leaves unshown is answered after a second.
+                if (!seen.ContainsKey(box)) seen[box] = DateTime.Now;
+                if (!box.Visible && DateTime.Now - seen[box] < TimeSpan.FromSeconds(1)) continue;
+                seen[box] = DateTime.MinValue;
                 Dialogs.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                 box.DialogResult = Answer;
             }
@@ -174,8 +179,16 @@ namespace SolriRa.Tests
         public void ClickCell(string gridName, string column, int row)
         {
             var grid = Get<DataGridView>(gridName);
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
+            InLoop(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) }));
+        }
+
+        /// <summary>Runs a user action from inside the message loop, where the program's clicks run.</summary>
+        public void InLoop(Action action)
+        {
+            bool done = false;
+            Form.BeginInvoke(new Action(() => { try { action(); } finally { done = true; } }));
+            Assert.True(Until(() => done));
         }
 
         public object Private(string name)
