@@ -147,10 +147,10 @@ namespace SolriRa.Tests
         /// Auto trading as a user sets it up: in a first run the settings are chosen after login and
         /// saved with 자동시작, and the next run logs in and starts trading by itself.
         /// </summary>
-        public static FormHarness Trading(Action<FormHarness> settings, bool expectStart = true)
+        public static FormHarness Trading(Action<FormHarness> settings, bool expectStart = true, object standInData = null)
         {
             string saved;
-            using (var first = new FormHarness())
+            using (var first = new FormHarness(standInData: standInData))
             {
                 first.LoginBehindLicence();
                 Assert.True(first.Until(() => first.Get<ComboBox>("buyConditionComboBox").Items.Count > 1));
@@ -160,7 +160,7 @@ namespace SolriRa.Tests
                 settings(first);
                 saved = first.SaveSettings();
             }
-            var h = new FormHarness(saved);
+            var h = new FormHarness(saved, standInData);
             h.Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
             Assert.True(h.Until(() => h.Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), h.Log);
             if (expectStart)
