@@ -546,8 +546,14 @@ namespace SolriRa
         /// STA 스레드에서 MessageBox를 호출한다.</summary>
         private void ShowDisconnectWarning(string title, string body)
         {
-            // Shown on its own STA background thread so the reconnect loop and the UI thread do
-            // not block while the box is open; it is not owned by the main window.
+            // Posted to the UI thread without waiting, so the reconnect loop does not block; a
+            // second UI thread corrupts Mono's drawing. Without a window, its own STA thread is used.
+            if (_uiControl != null && _uiControl.IsHandleCreated)
+            {
+                _uiControl.BeginInvoke(new Action(() => System.Windows.Forms.MessageBox.Show(body, title,
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning)));
+                return;
+            }
             var t = new System.Threading.Thread(() =>
             {
                 try

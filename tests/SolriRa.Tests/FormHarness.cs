@@ -69,7 +69,7 @@ namespace SolriRa.Tests
             lock (windows)
             {
                 boxes = windows.Keys.Cast<object>().Select(k => Control.FromHandle((IntPtr)k) as Form)
-                    .Where(f => f != null && f.IsHandleCreated && f.GetType().Name == "MessageBoxForm").Distinct().ToList();
+                    .Where(f => f != null && f.IsHandleCreated && f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).Distinct().ToList();
             }
             foreach (Form box in boxes)
             {
