@@ -7,7 +7,7 @@ namespace SolriRa.Tests
 {
     public class ConditionTradingTests : StandInTests
     {
-        private static JToken[] Orders() => StandInServer.State()["orders"].ToArray();
+        private static JToken[] Orders() => StandInServer.Orders();
 
         [Fact]
         public void StartRegistersChosenConditionsAndStopClearsThem()
@@ -22,7 +22,7 @@ namespace SolriRa.Tests
                 Assert.Contains("[매수조건식]급등주", h.Log);
                 Assert.False(h.Get<ComboBox>("sellConditionComboBox").Enabled);
 
-                h.Get<Button>("stopButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("stopButton").PerformClick());
                 Assert.Contains("자동매매가 중지되었습니다.", h.Log);
                 Assert.True(h.Until(() => FormHarness.RegisteredConditions().Length == 0));
                 Assert.True(h.Get<ComboBox>("buyConditionComboBox").Enabled);
@@ -35,10 +35,10 @@ namespace SolriRa.Tests
         {
             using (var h = FormHarness.Trading(f => f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주"))
             {
-                h.Get<Button>("stopButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("stopButton").PerformClick());
                 Assert.True(h.Until(() => FormHarness.RegisteredConditions().Length == 0));
                 h.Get<ComboBox>("buyConditionComboBox2").SelectedItem = "급등주";
-                h.Get<Button>("startButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("startButton").PerformClick());
                 Assert.Contains("조건검색식은 중복해서 설정하실 수 없습니다.", h.Dialogs);
                 Assert.True(h.Get<Button>("startButton").Enabled);
                 h.Wait(2500);
@@ -72,7 +72,7 @@ namespace SolriRa.Tests
             {
                 var found = h.Get<DataGridView>("conditionItemDataGridView");
                 Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "TSLA".Equals(r.Cells["조건종목_종목코드"].Value) && "포착".Equals(r.Cells["조건종목_구분"].Value))), h.Log);
-                Assert.True(h.Until(() => FormHarness.RegisteredConditions().Contains("1")));
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().SequenceEqual(new[] { "1", "3" })));
 
                 StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = true });
                 Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "AAPL")), h.Log);
@@ -87,7 +87,8 @@ namespace SolriRa.Tests
                 Assert.True(h.Until(() => stock.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value))), h.Log);
 
                 StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = false });
-                Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["조건종목_종목코드"].Value) && "이탈".Equals(r.Cells["조건종목_구분"].Value))), h.Log);
+                Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["조건종목_종목코드"].Value) && "이탈".Equals(r.Cells["조건종목_구분"].Value))),
+                    string.Join(",", found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["조건종목_종목코드"].Value + "/" + r.Cells["조건종목_구분"].Value)));
 
                 StandInServer.Post("/stand-in/condition", new { seq = "3", code = "MSFT", enter = true });
                 Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "MSFT")), h.Log);

@@ -24,6 +24,8 @@ namespace SolriRa.Tests
         public MainForm Form { get; private set; }
         public readonly List<string> Dialogs = new List<string>();
         private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+        private readonly Dictionary<string, Control> controls = new Dictionary<string, Control>();
+        private WindowsFormsSynchronizationContext uiContext;
         public DialogResult Answer = DialogResult.Yes;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
@@ -39,7 +41,8 @@ namespace SolriRa.Tests
 
         private void Open(string configJson)
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            uiContext = new WindowsFormsSynchronizationContext();
+            SynchronizationContext.SetSynchronizationContext(uiContext);
             Common.openApi = new KiwoomApiAdapter();
             Common.orderList.Clear();
             Common.conditionObjectList.Clear();
@@ -69,7 +72,7 @@ namespace SolriRa.Tests
             lock (windows)
             {
                 boxes = windows.Keys.Cast<object>().Select(k => Control.FromHandle((IntPtr)k) as Form)
-                    .Where(f => f != null && f.IsHandleCreated && f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).Distinct().ToList();
+                    .Where(f => f != null && f.IsHandleCreated && (f.GetType().Name == "MessageBoxForm" || f is UpdateForm) && !f.InvokeRequired).Distinct().ToList();
             }
             foreach (Form box in boxes)
             {
@@ -77,6 +80,12 @@ namespace SolriRa.Tests
                 if (!seen.ContainsKey(box)) seen[box] = DateTime.Now;
                 if (!box.Visible && DateTime.Now - seen[box] < TimeSpan.FromSeconds(1)) continue;
                 seen[box] = DateTime.MinValue;
+                if (box is UpdateForm)
+                {
+                    Dialogs.Add(nameof(UpdateForm));
+                    box.Close();
+                    continue;
+                }
                 Dialogs.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                 box.DialogResult = Answer;
             }
@@ -84,9 +93,13 @@ namespace SolriRa.Tests
 
         public T Get<T>(string name) where T : class
         {
-            Control[] found = Form.Controls.Find(name, true);
-            Assert.True(found.Length > 0, "no control " + name);
-            return found[0] as T;
+            if (!controls.TryGetValue(name, out Control control))
+            {
+                Control[] found = Form.Controls.Find(name, true);
+                Assert.True(found.Length > 0, "no control " + name);
+                controls[name] = control = found[0];
+            }
+            return control as T;
         }
 
         public string Log => Get<RichTextBox>("messagTextBox").Text;
@@ -101,15 +114,25 @@ namespace SolriRa.Tests
                 poll.Tick += (s, e) =>
                 {
                     // Asked again on every tick: a quit taken by a message box's own loop is lost.
-                    if (condition() || clock.ElapsedMilliseconds > timeoutMs)
+                    if (Holds(condition) || clock.ElapsedMilliseconds > timeoutMs)
                     {
                         context.ExitThread();
                     }
                 };
                 poll.Start();
+                // Mono drops the WinForms context when a loop ends; the program's own loop keeps
+                // it, so replies to what runs in this loop come back to this thread.
+                SynchronizationContext.SetSynchronizationContext(uiContext);
                 Application.Run(context);
             }
             return condition();
+        }
+
+        /// <summary>A grid read while the program is half-way through changing it counts as not yet.</summary>
+        private static bool Holds(Func<bool> condition)
+        {
+            try { return condition(); }
+            catch (InvalidOperationException) { return false; }
         }
 
         public void Wait(int ms)
@@ -131,15 +154,18 @@ namespace SolriRa.Tests
         {
             var settings = Get<TabControl>("tabControl3");
             settings.SelectedTab = settings.TabPages["일반설정"];
-            Get<Button>("saveButton").PerformClick();
+            InLoop(() => Get<Button>("saveButton").PerformClick());
             return File.ReadAllText(Constants.CONFIG_FILE_PATH);
         }
+
+        /// <summary>A relay message, handed to the window as MangoClient hands it, on the UI thread.</summary>
+        public void Relay(string message) => InLoop(() => Form.Ws_OnMessageTradingView(message));
 
         /// <summary>The point just after the relay accepted the key: the Kiwoom login runs from here.</summary>
         public void LoginBehindLicence()
         {
             if ((string)Private("_apiKeyValue") == "") SaveKeys();
-            Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
+            Relay("{\"type\":\"CONNECT_SUCCESS\"}");
             Assert.True(Until(() => Common.isLogin && Get<Label>("accountLabel").Text != "" && Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), Log);
         }
 
@@ -161,12 +187,15 @@ namespace SolriRa.Tests
                 saved = first.SaveSettings();
             }
             var h = new FormHarness(saved, standInData);
-            h.Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
+            h.Relay("{\"type\":\"CONNECT_SUCCESS\"}");
             Assert.True(h.Until(() => h.Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), h.Log);
             if (expectStart)
             {
-                Assert.True(h.Until(() => h.Log.Contains("조건검색식 실시간 종목 검색을 요청하였습니다.") && h.Get<Button>("stopButton").Enabled
+                // Auto start runs twice: once after the login and once when the condition list comes.
+                Assert.True(h.Until(() => h.Log.Split('\n').Count(l => l.EndsWith("자동매매가 시작되었습니다.")) == 2 && h.Get<Button>("stopButton").Enabled
                     && !h.Get<ComboBox>("buyConditionComboBox").Enabled && h.Get<ComboBox>("buyConditionComboBox").Text != ""), h.Log);
+                // The registrations go out one by one after the starts, and are confirmed 3 s later.
+                h.Wait(4000);
             }
             return h;
         }
@@ -183,7 +212,11 @@ namespace SolriRa.Tests
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) }));
         }
 
-        /// <summary>Runs a user action from inside the message loop, where the program's clicks run.</summary>
+        /// <summary>
+        /// Runs a user action from inside the message loop, where the program's clicks run: Mono
+        /// drops the WinForms context between loops, and replies to a click made there would come
+        /// back on another thread.
+        /// </summary>
         public void InLoop(Action action)
         {
             bool done = false;

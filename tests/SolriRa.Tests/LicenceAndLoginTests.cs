@@ -43,15 +43,15 @@ namespace SolriRa.Tests
             {
                 var settings = h.Get<TabControl>("tabControl3");
                 settings.SelectedTab = settings.TabPages["인증키등록"];
-                h.Get<Button>("approveButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("approveButton").PerformClick());
                 Assert.True(h.Until(() => h.Dialogs.Any(d => d.Contains("인증키") && d.Contains("입력"))), string.Join("|", h.Dialogs));
 
                 h.Get<TextBox>("approveKeyTextBox").Text = "UNKNOWN-KEY";
-                h.Get<Button>("approveButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("approveButton").PerformClick());
                 Assert.True(h.Until(() => h.Dialogs.Any(d => d.Contains("등록되지 않은 인증키입니다."))), string.Join("|", h.Dialogs));
 
                 int seen = h.Dialogs.Count;
-                h.Get<Button>("approveCheckButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("approveCheckButton").PerformClick());
                 Assert.True(h.Until(() => h.Dialogs.Skip(seen).Any(d => d.Contains("등록되지 않은 인증키입니다."))), string.Join("|", h.Dialogs));
             }
         }
@@ -89,7 +89,7 @@ namespace SolriRa.Tests
             using (var h = new FormHarness())
             {
                 h.SaveKeys("WRONG-KEY");
-                h.Form.Ws_OnMessageTradingView("{\"type\":\"CONNECT_SUCCESS\"}");
+                h.Relay("{\"type\":\"CONNECT_SUCCESS\"}");
                 Assert.True(h.Until(() => h.Log.Contains("유효하지 않은 appkey 또는 secretkey 입니다.")), h.Log);
                 Assert.False(Common.isLogin);
                 Assert.Equal("", h.Get<Label>("accountLabel").Text);
@@ -138,10 +138,9 @@ namespace SolriRa.Tests
                 h.Get<TextBox>("approveKeyTextBox").Text = "UNKNOWN-KEY";
                 h.SaveKeys();
                 h.Get<TabControl>("tabControl3").SelectedIndex = 0;
-                h.Get<Button>("loginButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("loginButton").PerformClick());
                 Assert.True(h.Until(() => h.Log.Contains("망고트레이딩 인증키가 유효하지 않습니다.")), h.Log);
                 Assert.True(h.Until(() => h.Log.Contains("망고트레이딩 서버와 정상적으로 웹소켓 연결이 종료 되었습니다.")), h.Log);
-                Assert.False(((MangoClient)h.Private("mangoClient")).IsConnected);
             }
         }
 

@@ -14,8 +14,8 @@ namespace SolriRa.Tests
             holdings = new[] { new { code = "AAPL", qty = "10", avgPrice = "100" }, new { code = "TSLA", qty = "4", avgPrice = "250" }, new { code = "KO", qty = "20", avgPrice = "60" } },
         };
 
-        private static JToken[] Orders() => StandInServer.State()["orders"].ToArray();
-        private static string Summary() => string.Join(",", Orders().Select(o => o["side"] + " " + o["code"] + " " + o["qty"]));
+        private static JToken[] Orders() => StandInServer.Orders();
+        private static string Summary() => StandInServer.Summary();
 
         private static FormHarness Run(Action<FormHarness> settings) => FormHarness.Trading(f =>
         {
@@ -138,6 +138,30 @@ namespace SolriRa.Tests
                 Assert.True(h.Until(() => Summary() == "buy AAPL 3,buy TSLA 1"), h.Log + Summary());
                 var stock = h.Get<DataGridView>("stockDataGridView");
                 Assert.True(h.Until(() => stock.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value) && "13".Equals(r.Cells["잔고_보유수량"].Value?.ToString()))));
+            }
+        }
+
+        [Fact]
+        public void ForcedLiquidationSellsANewHoldingOnceItsTimeIsUp()
+        {
+            using (var h = FormHarness.Trading(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                f.Get<NumericUpDown>("buyCondAmountNumericUpDown").Value = 1000m;
+                f.Get<ComboBox>("optionBuyComboBox").SelectedItem = "03:시장가";
+                f.Get<ComboBox>("optionSellComboBox").SelectedItem = "03:시장가";
+                f.Get<CheckBox>("timeSellCheckBox").Checked = true;
+                f.Get<NumericUpDown>("timeSellNumericUpDown").Value = 0m;
+            }))
+            {
+                Assert.True(h.Until(() => FormHarness.RegisteredConditions().Contains("1")));
+                StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = true });
+                var stock = h.Get<DataGridView>("stockDataGridView");
+                Assert.True(h.Until(() => stock.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)
+                    && !"-".Equals(r.Cells["잔고_강제청산"].Value ?? "-"))), h.Log);
+                Ticks(h, "AAPL", "100.5");
+                Assert.True(h.Until(() => Summary() == "buy AAPL 10,sell AAPL 10"), h.Log + Summary());
+                Assert.Contains("[구분]매도주문(강제청산)", h.Log);
             }
         }
     }

@@ -8,8 +8,8 @@ namespace SolriRa.Tests
 {
     public class SignalTests : StandInTests
     {
-        private static JToken[] Orders() => StandInServer.State()["orders"].ToArray();
-        private static string Summary() => string.Join(",", Orders().Select(o => o["side"] + " " + o["code"] + " " + o["qty"]));
+        private static JToken[] Orders() => StandInServer.Orders();
+        private static string Summary() => StandInServer.Summary();
         private static string Signal(string ticker, string action, string price = "100.00", string exchange = "NASDAQ") =>
             new JObject { ["exchange"] = exchange, ["ticker"] = ticker, ["price"] = price, ["action"] = action, ["position"] = "long" }.ToString();
 
@@ -26,9 +26,9 @@ namespace SolriRa.Tests
         {
             using (var h = Run(divide: false))
             {
-                h.Form.Ws_OnMessageTradingView(Signal("aapl", "OPEN"));
+                h.Relay(Signal("aapl", "OPEN"));
                 Assert.True(h.Until(() => Summary() == "buy AAPL 10"), h.Log + Summary());
-                h.Form.Ws_OnMessageTradingView(Signal("MSFT", "close", "400"));
+                h.Relay(Signal("MSFT", "close", "400"));
                 Assert.True(h.Until(() => Summary() == "buy AAPL 10,sell MSFT 10"), h.Log + Summary());
                 var grid = h.Get<DataGridView>("tradingViewGridView");
                 Assert.Equal(2, grid.RowCount);
@@ -36,7 +36,7 @@ namespace SolriRa.Tests
 
                 var stock = h.Get<DataGridView>("stockDataGridView");
                 Assert.True(h.Until(() => stock.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value))));
-                h.Form.Ws_OnMessageTradingView(Signal("AAPL", "open"));
+                h.Relay(Signal("AAPL", "open"));
                 Assert.True(h.Until(() => h.Log.Contains("이미 보유중인 종목입니다.(분할매수 미허용)")), h.Log);
                 Assert.Equal("buy AAPL 10,sell MSFT 10", Summary());
             }
@@ -48,7 +48,7 @@ namespace SolriRa.Tests
             using (var h = Run(divide: true))
             {
                 Assert.True(h.Until(() => h.Get<DataGridView>("stockDataGridView").RowCount == 1));
-                h.Form.Ws_OnMessageTradingView(Signal("MSFT", "open", "400"));
+                h.Relay(Signal("MSFT", "open", "400"));
                 Assert.True(h.Until(() => Summary() == "buy MSFT 1"), h.Log + Summary());
             }
         }
@@ -58,15 +58,15 @@ namespace SolriRa.Tests
         {
             using (var h = Run(divide: false))
             {
-                h.Form.Ws_OnMessageTradingView(Signal("AAPL", "open", exchange: "LSE"));
-                h.Form.Ws_OnMessageTradingView(Signal("AAPL", "open", price: "0"));
-                h.Form.Ws_OnMessageTradingView(Signal("AAPL", "hold"));
+                h.Relay(Signal("AAPL", "open", exchange: "LSE"));
+                h.Relay(Signal("AAPL", "open", price: "0"));
+                h.Relay(Signal("AAPL", "hold"));
                 Assert.True(h.Until(() => h.Log.Contains("주문구분(action) 값이 정확하지 않습니다.")), h.Log);
                 Assert.Contains("지원하지 않는 거래소입니다: LSE", h.Log);
                 Assert.Contains("주문가격(price) 값이 정확하지 않습니다.", h.Log);
 
-                h.Get<Button>("stopButton").PerformClick();
-                h.Form.Ws_OnMessageTradingView(Signal("AAPL", "open"));
+                h.InLoop(() => h.Get<Button>("stopButton").PerformClick());
+                h.Relay(Signal("AAPL", "open"));
                 Assert.True(h.Until(() => h.Log.Contains("신호가 수신되었으나 자동매매 실행중이 아닙니다.")), h.Log);
                 h.Wait(1000);
                 Assert.Empty(Orders());
@@ -78,18 +78,18 @@ namespace SolriRa.Tests
         {
             using (var h = Run(divide: false))
             {
-                h.Form.Ws_OnMessageTradingView("{\"type\":\"FORCE_DISCONNECT\"}");
+                h.Relay("{\"type\":\"FORCE_DISCONNECT\"}");
                 Assert.Contains("망고트레이딩 웹소켓이 강제 종료되었습니다.", h.Log);
                 Assert.True(h.Until(() => h.Get<Button>("startButton").Enabled && FormHarness.RegisteredConditions().Length == 0));
 
-                h.Get<Button>("startButton").PerformClick();
+                h.InLoop(() => h.Get<Button>("startButton").PerformClick());
                 Assert.True(h.Get<Button>("stopButton").Enabled);
-                h.Form.Ws_OnMessageTradingView("{\"type\":\"NOT_VALID\"}");
+                h.Relay("{\"type\":\"NOT_VALID\"}");
                 Assert.Contains("망고트레이딩 인증키가 유효하지 않습니다.", h.Log);
                 Assert.False(h.Get<Button>("stopButton").Enabled);
 
-                h.Get<Button>("startButton").PerformClick();
-                h.Form.Ws_OnMessageTradingView("{\"type\":\"DUPLICATE_LOGIN\",\"message\":\"dup\"}");
+                h.InLoop(() => h.Get<Button>("startButton").PerformClick());
+                h.Relay("{\"type\":\"DUPLICATE_LOGIN\",\"message\":\"dup\"}");
                 Assert.Contains("해당인증키는 이미 다른 프로그램에서 접속중입니다.", h.Log);
                 Assert.False(h.Get<Button>("stopButton").Enabled);
                 Assert.True(h.Until(() => h.Dialogs.Any(d => d.StartsWith("해당인증키는 이미"))));

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -63,6 +64,11 @@ namespace SolriRa.Tests
         }
 
         public static void Ensure() { }
+
+        public static JToken[] Orders() => State()["orders"].ToArray();
+
+        /// <summary>The orders as "side code qty", in the order the stand-in took them.</summary>
+        public static string Summary() => string.Join(",", Orders().Select(o => o["side"] + " " + o["code"] + " " + o["qty"]));
 
         public static JObject State() => JObject.Parse(http.GetStringAsync(Url + "/stand-in/state").Result);
 

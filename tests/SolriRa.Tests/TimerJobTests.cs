@@ -8,7 +8,7 @@ namespace SolriRa.Tests
 {
     public class TimerJobTests : StandInTests
     {
-        private static JToken[] Orders() => StandInServer.State()["orders"].ToArray();
+        private static JToken[] Orders() => StandInServer.Orders();
         private static string Summary() => string.Join(",", Orders().Select(o => o["side"] + " " + o["code"] + " " + o["qty"] + "@" + o["price"] + (o.Value<bool>("cancelled") ? " cancelled" : "")));
 
         [Fact]
