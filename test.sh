@@ -1,9 +1,16 @@
 #!/usr/bin/env bash
-# Builds the program and its tests, then runs every test under Mono and Xvfb.
+# Builds the program, the stand-in and the tests, then runs every test under Mono and Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build stubs/StandIn -v q -nologo
 dotnet build tests/SolriRa.Tests -v q -nologo
 out=tests/SolriRa.Tests/bin/Debug/net48
+log=$(mktemp)
+status=0
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1000x24" \
-    mono "$out/xunit.console.exe" "$out/SolriRa.Tests.dll" -noappdomain -parallel none
+    mono "$out/xunit.console.exe" "$out/SolriRa.Tests.dll" -noappdomain -parallel none | tee "$log" || status=$?
+# The runner's summary as a plain closing line.
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\).*/\1 \2 \3/p' "$log" | tail -1 |
+    { read -r total errors failed && echo "$((total - errors - failed)) passed, $((errors + failed)) failed"; } || true
+rm -f "$log"
+exit $status
