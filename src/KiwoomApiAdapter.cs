@@ -543,7 +543,7 @@ namespace SolriRa
         }
 
         /// <summary>운영시간 외 자동 재연결 중단 시 사용자 알림 창을 띄운다.
-        /// STA 스레드에서 MessageBox를 호출한다.</summary>
+        /// UI 스레드(창이 없으면 STA 스레드)에서 MessageBox를 호출한다.</summary>
         private void ShowDisconnectWarning(string title, string body)
         {
             // Posted to the UI thread without waiting, so the reconnect loop does not block; a
