@@ -43,7 +43,7 @@ public static class KiwoomRest
             });
     }
 
-    static async Task<JsonObject> ReadBody(HttpContext ctx)
+    public static async Task<JsonObject> ReadBody(HttpContext ctx)
     {
         string text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
         return string.IsNullOrWhiteSpace(text) ? new JsonObject() : JsonNode.Parse(text).AsObject();
@@ -143,9 +143,8 @@ public static class KiwoomRest
                 {
                     var sym = m.Find(code);
                     if (sym == null) return new JsonObject { ["return_code"] = 1, ["return_msg"] = "종목이 없습니다." };
-                    decimal change = sym.Price - sym.PrevClose;
-                    return Ok(new JsonObject { ["stk_nm"] = sym.Name, ["cur_prc"] = S(sym.Price), ["pred_pre"] = S(change),
-                        ["flu_rt"] = S(sym.PrevClose == 0 ? 0 : Math.Round(change / sym.PrevClose * 100, 2)), ["trde_qty"] = sym.Volume.ToString() });
+                    return Ok(new JsonObject { ["stk_nm"] = sym.Name, ["cur_prc"] = S(sym.Price), ["pred_pre"] = S(sym.Change),
+                        ["flu_rt"] = S(sym.Rate), ["trde_qty"] = sym.Volume.ToString() });
                 }
             }
         }

@@ -50,9 +50,8 @@ public static class KiwoomSocket
         m.OrderEvent += values => ToEach(s => s.OrderNotices, Real("F5", (string)values["9001"], values));
         m.PriceEvent += sym =>
         {
-            decimal change = sym.Price - sym.PrevClose;
-            var values = new JsonObject { ["10"] = Market.Str(sym.Price), ["11"] = Market.Str(change),
-                ["12"] = Market.Str(sym.PrevClose == 0 ? 0 : Math.Round(change / sym.PrevClose * 100, 2)), ["13"] = sym.Volume.ToString() };
+            var values = new JsonObject { ["10"] = Market.Str(sym.Price), ["11"] = Market.Str(sym.Change),
+                ["12"] = Market.Str(sym.Rate), ["13"] = sym.Volume.ToString() };
             ToEach(s => s.PriceCodes.Contains(sym.Code), Real("FE", sym.Code, values, sym.Exchange));
         };
         m.ConditionEvent += (cond, code, enter) => ToEach(s => s.ConditionSeqs.Contains(cond.Seq), Real("02", code, new JsonObject
@@ -147,12 +146,9 @@ public static class KiwoomSocket
                         ["data"] = new JsonArray(members.Select(x => (JsonNode)new JsonObject { ["jmcode"] = x.Code, ["stex_tp"] = x.Exchange }).ToArray()) };
                 }
                 return new JsonObject { ["trnm"] = "GCNSRREQ", ["seq"] = seq, ["return_code"] = 0, ["return_msg"] = "", ["cont_yn"] = "N", ["next_key"] = "",
-                    ["data"] = new JsonArray(members.Select(x =>
-                    {
-                        decimal change = x.Price - x.PrevClose;
-                        return (JsonNode)new JsonObject { ["9001"] = x.Code, ["302"] = x.Name, ["10"] = Market.Str(x.Price), ["11"] = Market.Str(change),
-                            ["12"] = Market.Str(x.PrevClose == 0 ? 0 : Math.Round(change / x.PrevClose * 100, 2)), ["13"] = x.Volume.ToString(), ["stex_tp"] = x.Exchange };
-                    }).ToArray()) };
+                    ["data"] = new JsonArray(members.Select(x => (JsonNode)new JsonObject { ["9001"] = x.Code, ["302"] = x.Name,
+                        ["10"] = Market.Str(x.Price), ["11"] = Market.Str(x.Change), ["12"] = Market.Str(x.Rate), ["13"] = x.Volume.ToString(),
+                        ["stex_tp"] = x.Exchange }).ToArray()) };
             }
             case "GCNSRCLR":
                 s.ConditionSeqs.Remove(seq);

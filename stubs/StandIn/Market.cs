@@ -6,7 +6,13 @@ using System.Text.Json.Nodes;
 
 namespace StandIn;
 
-public class Symbol { public string Code, Exchange, Name, Etf; public decimal Price, PrevClose; public long Volume; }
+public class Symbol
+{
+    public string Code, Exchange, Name, Etf; public decimal Price, PrevClose; public long Volume;
+    /// <summary>The day's change and its rate in percent, against the previous close.</summary>
+    public decimal Change => Price - PrevClose;
+    public decimal Rate => PrevClose == 0 ? 0 : Math.Round(Change / PrevClose * 100, 2);
+}
 public class Holding { public int Qty; public decimal AvgPrice; }
 public class Order
 {

@@ -23,21 +23,15 @@ KiwoomSocket.Map(app, market);
 Vendor.Map(app, market);
 Telegram.Map(app, market);
 
-async Task<JsonObject> Body(HttpContext ctx)
-{
-    string text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
-    return string.IsNullOrWhiteSpace(text) ? new JsonObject() : JsonNode.Parse(text).AsObject();
-}
-
 app.MapPost("/stand-in/price", async (HttpContext ctx) =>
 {
-    var b = await Body(ctx);
+    var b = await KiwoomRest.ReadBody(ctx);
     market.SetPrice((string)b["code"], Market.Num(b["price"]));
     return Results.Ok();
 });
 app.MapPost("/stand-in/condition", async (HttpContext ctx) =>
 {
-    var b = await Body(ctx);
+    var b = await KiwoomRest.ReadBody(ctx);
     market.MoveInCondition((string)b["seq"], (string)b["code"], (bool)b["enter"]);
     return Results.Ok();
 });
@@ -49,7 +43,7 @@ app.MapPost("/stand-in/drop", () =>
 });
 app.MapPost("/stand-in/reset", async (HttpContext ctx) =>
 {
-    market.Load(await Body(ctx));
+    market.Load(await KiwoomRest.ReadBody(ctx));
     return Results.Ok();
 });
 app.MapGet("/stand-in/state", () =>
