@@ -607,8 +607,6 @@ namespace SolriRa
                 int qty = ToInt(stockDataGridView["잔고_가능수량", index].Value);
                 decimal nowPrice = ToDec(stockDataGridView["잔고_현재가", index].Value);
 
-                // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
-                bool messageLoop = Application.MessageLoop;
                 using (CenterWinDialog centerWinDialog = new CenterWinDialog(this))
                 {
                     string message = "";
@@ -646,8 +644,6 @@ namespace SolriRa
                 // Integer division rounds down: 7 shares becomes 3, and 1 share becomes 0.
                 qty = qty / 2;
 
-                // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
-                bool messageLoop = Application.MessageLoop;
                 using (CenterWinDialog centerWinDialog = new CenterWinDialog(this))
                 {
 

@@ -87,8 +87,6 @@ namespace SolriRa
                     // 0 and no order is sent.
                     nQty = (int)Math.Floor(buyAmount / nowPrice);
                 }
-                // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
-                bool messageLoop = Application.MessageLoop;
                 using (new CenterWinDialog(this))
                 {
                     if (MessageBox.Show("" + "해당종목을 매수 하시겠습니까 ? " +
@@ -96,8 +94,8 @@ namespace SolriRa
                                               "\n\r" + "매수금액 : $" + FmtAmt(buyAmount), "수동매수",
                                 MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        // Logging and ordering only happen while the form's message loop runs, so
-                        // a confirmation answered during shutdown sends nothing.
+                        // Logging and ordering only happen while the program's message loop runs
+                        // (messageLoop), so a confirmation answered after the form closed sends nothing.
                         if (messageLoop)
                         {
                             CommonFunction.WriteMessage(messagTextBox,

@@ -343,8 +343,18 @@ namespace SolriRa
 
 		void manualButton_Click(object sender, EventArgs e)
 		{
-			// UseShellExecute lets the shell open the address in the default browser.
-			Process.Start(new ProcessStartInfo { FileName = "https://wikidocs.net/book/19649", UseShellExecute = true });
+			try
+			{
+				// UseShellExecute lets the shell open the address in the default browser.
+				Process.Start(new ProcessStartInfo { FileName = "https://wikidocs.net/book/19649", UseShellExecute = true });
+			}
+			catch (Exception caught)
+			{
+				using (new CenterWinDialog(this))
+				{
+					MessageBox.Show("매뉴얼 페이지를 여실 수 없습니다." + "\n" + caught.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+			}
 		}
 
 		void approveButton_Click(object sender, EventArgs e)

@@ -64,6 +64,7 @@ namespace SolriRa
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             Console.WriteLine("윈도우 닫아요:");
+            messageLoop = false;
         }
 
         private void tabControl1_Selected(object sender, TabControlEventArgs e)
@@ -92,10 +93,12 @@ namespace SolriRa
                 {
                     Console.WriteLine("종료버튼클릭:");
 
-                    // Application.Exit is used when a message loop is running, and
+                    // Application.Exit is used while the program's message loop runs, and
                     // Environment.Exit only when there is none to close.
-                    if (Application.MessageLoop)
+                    if (messageLoop)
                     {
+                        // Closed first: Mono's Application.Exit closes the form without FormClosed.
+                        Close();
                         Application.Exit();
                     }
                     else

@@ -691,11 +691,17 @@ namespace SolriRa
         {
         }
 
+        // True from the first idle of the program's message loop until the form closes.
+        // Application.MessageLoop is read only here: Mono clears it when any message box's own
+        // loop ends, while the program's loop goes on.
+        private bool messageLoop;
+
         private void Application_Idle(object sender, EventArgs e)
         {
             // Unsubscribing first makes the handler run only once, on the first idle after
             // startup.
             Application.Idle -= Application_Idle; // 한 번만 실행
+            messageLoop = Application.MessageLoop;
             successVersionCheck();
             checkVersionOnStartup();
         }
@@ -881,16 +887,14 @@ namespace SolriRa
 
         private void allSellStockButton_Click(object sender, EventArgs e)
         {
-            // Read before the dialog: Mono clears MessageLoop when the dialog's own loop ends.
-            bool messageLoop = Application.MessageLoop;
             using (new CenterWinDialog(this))
             {
                 String message = "";
                 message += "잔고에 있는 전체종목 매도를 실행 하시겠습니까 ? ";
                 message += "\n\r(매도제외 체크한 종목은 매도되지 않습니다.) ";
                 DialogResult result = MessageBox.Show(message, "수동매도(전체)", MessageBoxButtons.YesNo);
-                // The MessageLoop check keeps the sell from running when no message loop is
-                // active.
+                // The messageLoop check keeps the sell from running when the program's message
+                // loop is not running.
                 if (result == DialogResult.Yes && messageLoop)
                 {
                     allSellStock("전체종목매도");

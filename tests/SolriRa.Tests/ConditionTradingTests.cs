@@ -104,28 +104,31 @@ namespace SolriRa.Tests
         [Fact]
         public void BalanceGridButtonsSellHalfThenAllAndSaveExclusions()
         {
-            using (var h = new FormHarness())
+            using (var h = new FormHarness(asProgram: true))
             {
-                h.LoginBehindLicence();
-                var stock = h.Get<DataGridView>("stockDataGridView");
-                Assert.True(h.Until(() => stock.RowCount == 1));
+                h.RunAsProgram(() =>
+                {
+                    h.LoginBehindLicence();
+                    var stock = h.Get<DataGridView>("stockDataGridView");
+                    Assert.True(h.Until(() => stock.RowCount == 1));
 
-                stock["잔고_매수제외", 0].Value = true;
-                h.ClickCell("stockDataGridView", "잔고_매수제외", 0);
-                string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(Constants.ProfileDir, "orderList.json"));
-                Assert.Contains("MSFT", saved);
-                Assert.True(h.Log.Contains("[매수제외설정][Microsoft Corp][True]"), h.Log);
+                    stock["잔고_매수제외", 0].Value = true;
+                    h.ClickCell("stockDataGridView", "잔고_매수제외", 0);
+                    string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(Constants.ProfileDir, "orderList.json"));
+                    Assert.Contains("MSFT", saved);
+                    Assert.True(h.Log.Contains("[매수제외설정][Microsoft Corp][True]"), h.Log);
 
-                h.ClickCell("stockDataGridView", "잔고_절반매도", 0);
-                Assert.True(h.Until(() => Orders().Length == 1), h.Log);
-                Assert.Equal(5, (int)Orders()[0]["qty"]);
-                Assert.True(h.Until(() => "5".Equals(stock["잔고_가능수량", 0].Value?.ToString())), h.Log);
+                    h.ClickCell("stockDataGridView", "잔고_절반매도", 0);
+                    Assert.True(h.Until(() => Orders().Length == 1), h.Log);
+                    Assert.Equal(5, (int)Orders()[0]["qty"]);
+                    Assert.True(h.Until(() => "5".Equals(stock["잔고_가능수량", 0].Value?.ToString())), h.Log);
 
-                h.ClickCell("stockDataGridView", "잔고_매도", 0);
-                Assert.True(h.Until(() => Orders().Length == 2), h.Log);
-                Assert.Equal(5, (int)Orders()[1]["qty"]);
-                Assert.All(Orders(), o => Assert.Equal("sell", (string)o["side"]));
-                Assert.True(h.Until(() => stock.RowCount == 0), h.Log);
+                    h.ClickCell("stockDataGridView", "잔고_매도", 0);
+                    Assert.True(h.Until(() => Orders().Length == 2), h.Log);
+                    Assert.Equal(5, (int)Orders()[1]["qty"]);
+                    Assert.All(Orders(), o => Assert.Equal("sell", (string)o["side"]));
+                    Assert.True(h.Until(() => stock.RowCount == 0), h.Log);
+                });
             }
         }
 
@@ -133,24 +136,27 @@ namespace SolriRa.Tests
         public void SellAllButtonSellsTheShareOfEveryHoldingNotExcluded()
         {
             var holdings = new[] { new { code = "MSFT", qty = "10", avgPrice = "390" }, new { code = "KO", qty = "20", avgPrice = "59" }, new { code = "AAPL", qty = "4", avgPrice = "90" } };
-            using (var h = new FormHarness(standInData: new { holdings }))
+            using (var h = new FormHarness(standInData: new { holdings }, asProgram: true))
             {
-                h.LoginBehindLicence();
-                var stock = h.Get<DataGridView>("stockDataGridView");
-                Assert.True(h.Until(() => stock.RowCount == 3));
-                int aapl = stock.Rows.Cast<DataGridViewRow>().First(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)).Index;
-                stock["잔고_매도제외", aapl].Value = true;
-                h.Get<NumericUpDown>("allSellNumericUpDown").Value = 50m;
+                h.RunAsProgram(() =>
+                {
+                    h.LoginBehindLicence();
+                    var stock = h.Get<DataGridView>("stockDataGridView");
+                    Assert.True(h.Until(() => stock.RowCount == 3));
+                    int aapl = stock.Rows.Cast<DataGridViewRow>().First(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)).Index;
+                    stock["잔고_매도제외", aapl].Value = true;
+                    h.Get<NumericUpDown>("allSellNumericUpDown").Value = 50m;
 
-                h.InLoop(() => h.Get<Button>("allSellStockButton").PerformClick());
-                Assert.True(h.Until(() => Orders().Length == 2), h.Log);
-                Assert.Equal(new[] { "KO:10", "MSFT:5" }, Orders().Select(o => (string)o["code"] + ":" + (int)o["qty"]).OrderBy(x => x));
-                Assert.Contains("전체종목매도가 실행되었습니다.", h.Log);
+                    h.InLoop(() => h.Get<Button>("allSellStockButton").PerformClick());
+                    Assert.True(h.Until(() => Orders().Length == 2), h.Log);
+                    Assert.Equal(new[] { "KO:10", "MSFT:5" }, Orders().Select(o => (string)o["code"] + ":" + (int)o["qty"]).OrderBy(x => x));
+                    Assert.Contains("전체종목매도가 실행되었습니다.", h.Log);
+                });
             }
         }
 
         [Fact]
-        public void LimitBuyRestsTicksBelowQuoteCancelButtonCancelsItAndRowButtonBuys()
+        public void LimitBuyRestsTicksBelowQuoteAndCancelButtonCancelsIt()
         {
             using (var h = FormHarness.Trading(f =>
             {
@@ -172,11 +178,30 @@ namespace SolriRa.Tests
                 Assert.True(h.Until(() => (bool)Orders().Single(o => (string)o["code"] == "AAPL")["cancelled"]), h.Log);
                 var bought = (System.Collections.Generic.List<ItemInfo>)h.Private("buyItemList");
                 Assert.True(h.Until(() => !bought.Any(i => i.itemCode == "AAPL")));
+            }
+        }
 
-                var found = h.Get<DataGridView>("conditionItemDataGridView");
-                int tsla = found.Rows.Cast<DataGridViewRow>().First(r => "TSLA".Equals(r.Cells["조건종목_종목코드"].Value)).Index;
-                h.ClickCell("conditionItemDataGridView", "조건종목_매수", tsla);
-                Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "TSLA" && (string)o["side"] == "buy")), h.Log);
+        [Fact]
+        public void ConditionRowButtonBuysTheListedCode()
+        {
+            string saved = FormHarness.TradingSettings(f =>
+            {
+                f.Get<ComboBox>("buyConditionComboBox").SelectedItem = "급등주";
+                f.Get<NumericUpDown>("buyCondAmountNumericUpDown").Value = 1000m;
+            });
+            using (var h = new FormHarness(saved, asProgram: true))
+            {
+                h.RunAsProgram(() =>
+                {
+                    h.StartTrading();
+                    var found = h.Get<DataGridView>("conditionItemDataGridView");
+                    Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "TSLA".Equals(r.Cells["조건종목_종목코드"].Value))), h.Log);
+                    int tsla = found.Rows.Cast<DataGridViewRow>().First(r => "TSLA".Equals(r.Cells["조건종목_종목코드"].Value)).Index;
+                    Assert.Empty(Orders());
+                    h.ClickCell("conditionItemDataGridView", "조건종목_매수", tsla);
+                    Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "TSLA" && (string)o["side"] == "buy" && (int)o["qty"] == 4)), h.Log);
+                    Assert.Contains("[수동매수][Tesla Inc]", h.Log);
+                });
             }
         }
     }

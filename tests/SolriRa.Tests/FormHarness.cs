@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -28,18 +29,20 @@ namespace SolriRa.Tests
         private WindowsFormsSynchronizationContext uiContext;
         public DialogResult Answer = DialogResult.Yes;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+        private bool programLoop;
 
         /// <param name="configJson">Profile_N/configInfo.json to start from.</param>
         /// <param name="standInData">Top-level fields that replace the stand-in's data file.</param>
-        public FormHarness(string configJson = null, object standInData = null)
+        /// <param name="asProgram">Leaves the window unshown for <see cref="RunAsProgram"/>.</param>
+        public FormHarness(string configJson = null, object standInData = null, bool asProgram = false)
         {
             // The stand-in, and with it the server settings, come before any program type is used.
             StandInServer.Ensure();
             StandInServer.Post("/stand-in/reset", standInData ?? new { });
-            Open(configJson);
+            Open(configJson, asProgram);
         }
 
-        private void Open(string configJson)
+        private void Open(string configJson, bool asProgram)
         {
             uiContext = new WindowsFormsSynchronizationContext();
             SynchronizationContext.SetSynchronizationContext(uiContext);
@@ -55,6 +58,7 @@ namespace SolriRa.Tests
             closer.Tick += (s, e) => AnswerDialogs();
             closer.Start();
             Form = new MainForm();
+            if (asProgram) return;
             Form.Show();
             // The first idle runs the program's start-up checks, as Application.Run would.
             Wait(300);
@@ -104,10 +108,41 @@ namespace SolriRa.Tests
 
         public string Log => Get<RichTextBox>("messagTextBox").Text;
 
+        /// <summary>
+        /// Runs the window as Program does: one Application.Run on the form. The steps are posted
+        /// into that loop once the start-up box has been answered; the form is closed after them.
+        /// </summary>
+        public void RunAsProgram(Action steps)
+        {
+            ExceptionDispatchInfo failure = null;
+            var start = new System.Windows.Forms.Timer { Interval = 50 };
+            start.Tick += (s, e) =>
+            {
+                // Mono fires timers inside a box's own loop too: the box's loop is over once it is no longer modal.
+                if (!Dialogs.Contains("먼저 인증키 등록을 하시기 바랍니다.") || seen.Keys.Any(box => box.Modal)) return;
+                start.Dispose();
+                programLoop = true;
+                try { steps(); }
+                catch (Exception caught) { failure = ExceptionDispatchInfo.Capture(caught); }
+                programLoop = false;
+                if (!Form.IsDisposed) Form.Close();
+            };
+            start.Start();
+            Application.Run(Form);
+            failure?.Throw();
+        }
+
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
         public bool Until(Func<bool> condition, int timeoutMs = 15000)
         {
             var clock = Stopwatch.StartNew();
+            // Inside the program's own loop the wait pumps as a click handler would, starting no loop.
+            while (programLoop && !Holds(condition) && clock.ElapsedMilliseconds <= timeoutMs)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            if (programLoop) return condition();
             using (var context = new ApplicationContext())
             using (var poll = new System.Windows.Forms.Timer { Interval = 20 })
             {
@@ -175,7 +210,14 @@ namespace SolriRa.Tests
         /// </summary>
         public static FormHarness Trading(Action<FormHarness> settings, bool expectStart = true, object standInData = null)
         {
-            string saved;
+            var h = new FormHarness(TradingSettings(settings, standInData), standInData);
+            h.StartTrading(expectStart);
+            return h;
+        }
+
+        /// <summary>The first run: the settings chosen after login and saved with 자동시작.</summary>
+        public static string TradingSettings(Action<FormHarness> settings, object standInData = null)
+        {
             using (var first = new FormHarness(standInData: standInData))
             {
                 first.LoginBehindLicence();
@@ -184,20 +226,23 @@ namespace SolriRa.Tests
                 first.Get<DateTimePicker>("buyTimePicker1").Value = new DateTime(2010, 1, 1, 0, 0, 0);
                 first.Get<DateTimePicker>("buyTimePicker2").Value = new DateTime(2010, 1, 1, 23, 59, 0);
                 settings(first);
-                saved = first.SaveSettings();
+                return first.SaveSettings();
             }
-            var h = new FormHarness(saved, standInData);
-            h.Relay("{\"type\":\"CONNECT_SUCCESS\"}");
-            Assert.True(h.Until(() => h.Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), h.Log);
+        }
+
+        /// <summary>The next run: it logs in and starts trading by itself.</summary>
+        public void StartTrading(bool expectStart = true)
+        {
+            Relay("{\"type\":\"CONNECT_SUCCESS\"}");
+            Assert.True(Until(() => Log.Contains("트레이딩뷰 웹훅 수신 대기중입니다.")), Log);
             if (expectStart)
             {
                 // Auto start runs twice: once after the login and once when the condition list comes.
-                Assert.True(h.Until(() => h.Log.Split('\n').Count(l => l.EndsWith("자동매매가 시작되었습니다.")) == 2 && h.Get<Button>("stopButton").Enabled
-                    && !h.Get<ComboBox>("buyConditionComboBox").Enabled && h.Get<ComboBox>("buyConditionComboBox").Text != ""), h.Log);
+                Assert.True(Until(() => Log.Split('\n').Count(l => l.EndsWith("자동매매가 시작되었습니다.")) == 2 && Get<Button>("stopButton").Enabled
+                    && !Get<ComboBox>("buyConditionComboBox").Enabled && Get<ComboBox>("buyConditionComboBox").Text != ""), Log);
                 // The registrations go out one by one after the starts, and are confirmed 3 s later.
-                h.Wait(4000);
+                Wait(4000);
             }
-            return h;
         }
 
         /// <summary>Condition seqs the program has registered at the stand-in (GCNSRREQ type 1).</summary>

@@ -29,17 +29,22 @@ namespace SolriRa.Tests
         }
 
         [Fact]
-        public void SchedulerMenuShowsItsMessageWhenTheSchedulerIsMissing()
+        public void SchedulerMenuAndManualButtonShowTheirMessageWhenNothingStarts()
         {
             using (var h = new FormHarness())
             {
                 h.InLoop(() => Menu(h, "망고스케줄").PerformClick());
                 Assert.Contains(h.Dialogs, d => d.StartsWith("망고스케줄 프로그램을 시작 하실 수 없습니다."));
+
+                // No browser opens the address here: the program says so and stays up.
+                h.InLoop(() => h.Get<Button>("manualButton").PerformClick());
+                Assert.Contains(h.Dialogs, d => d.StartsWith("매뉴얼 페이지를 여실 수 없습니다."));
+                Assert.True(h.Form.Visible && !h.Form.IsDisposed);
             }
         }
 
         [Fact]
-        public void BuyResetExitTooltipAndNumericSort()
+        public void BuyResetTooltipAndNumericSort()
         {
             var holdings = new[] { new { code = "MSFT", qty = "10", avgPrice = "390" }, new { code = "KO", qty = "20", avgPrice = "59" }, new { code = "AAPL", qty = "4", avgPrice = "90" } };
             using (var h = new FormHarness(standInData: new { holdings }))
@@ -61,12 +66,28 @@ namespace SolriRa.Tests
                 Assert.False(tips.Active);
                 h.Get<CheckBox>("toolTipShowCheckBox").Checked = true;
                 Assert.True(tips.Active);
+            }
+        }
 
-                h.Answer = DialogResult.No;
-                h.InLoop(() => h.Get<Button>("exitButton").PerformClick());
-                Assert.Contains("자동매매 프로그램을 종료하시겠습니까?", h.Dialogs);
-                Assert.False(h.Form.IsDisposed);
-                Assert.True(h.Form.Visible);
+        [Fact]
+        public void ExitNoKeepsTheWindowAndYesClosesItThroughFormClosed()
+        {
+            using (var h = new FormHarness(asProgram: true))
+            {
+                bool closed = false;
+                h.Form.FormClosed += (s, e) => closed = true;
+                h.RunAsProgram(() =>
+                {
+                    h.Answer = DialogResult.No;
+                    h.InLoop(() => h.Get<Button>("exitButton").PerformClick());
+                    Assert.True(h.Form.Visible && !closed);
+
+                    // Clicked from the loop's own message: the quit that exit posts is left to that loop.
+                    h.Answer = DialogResult.Yes;
+                    h.Get<Button>("exitButton").PerformClick();
+                });
+                Assert.Equal(2, h.Dialogs.Count(d => d == "자동매매 프로그램을 종료하시겠습니까?"));
+                Assert.True(closed && h.Form.IsDisposed);
             }
         }
     }

@@ -82,7 +82,14 @@ namespace SolriRa.Tests
                 h.Get<NumericUpDown>("takeProfitNumericUpDown").Value = 1m;
                 h.Get<CheckBox>("waterCheckBox1").Checked = false;
                 h.Get<ComboBox>("optionSellComboBox").SelectedItem = "00:지정가";
-                h.Get<TextBox>("apiKeyTextBox").Text = "";
+                // Other keys typed after the save, so that only load brings the saved ones back.
+                foreach (var (boxName, buttonName) in new[] { ("apiKeyTextBox", "btnViewApiKey"), ("approveKeyTextBox", "btnViewApproveKey") })
+                {
+                    h.Get<Button>(buttonName).PerformClick();
+                    h.Get<TextBox>(boxName).Text = "TYPED-LATER";
+                    h.Get<Button>(buttonName).PerformClick();
+                }
+                Assert.Equal("TYPED-LATER", (string)h.Private("_approveKeyValue"));
 
                 h.Get<Button>("loadButton").PerformClick();
                 Assert.Equal(4.5m, h.Get<NumericUpDown>("takeProfitNumericUpDown").Value);
