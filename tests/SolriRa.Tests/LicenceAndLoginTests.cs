@@ -107,10 +107,9 @@ namespace SolriRa.Tests
 
                 StandInServer.Post("/stand-in/reset", new { holdings = new[] { new { code = "KO", qty = "20", avgPrice = "59.00" } } });
                 // Switching back to 잔고 queries the account again (the 조회 button stays off while the
-                // licence is refused).
+                // licence is refused). Switched inside the loop, so the reply fills the grid on the UI thread.
                 var accountTabs = h.Get<TabControl>("tabControl1");
-                accountTabs.SelectedIndex = 1;
-                accountTabs.SelectedIndex = 0;
+                h.InLoop(() => { accountTabs.SelectedIndex = 1; accountTabs.SelectedIndex = 0; });
                 Assert.True(h.Until(() => stock.RowCount == 1 && "KO".Equals(stock["잔고_종목코드", 0].Value)), h.Log);
                 Assert.Equal("20", stock["잔고_보유수량", 0].Value?.ToString());
             }
