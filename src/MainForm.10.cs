@@ -671,8 +671,9 @@ namespace SolriRa
                 int index = e.RowIndex;
                 String code = stockDataGridView["잔고_종목코드", index].Value.ToString();
                 String name = stockDataGridView["잔고_종목명", index].Value.ToString();
-                // This runs after CurrentCellDirtyStateChanged has committed the checkbox edit, so
-                // Value already holds the new state that saveOrder stores.
+                // Mono raises no CurrentCellDirtyStateChanged for a checkbox click, so the edit is
+                // committed here: Value then holds the new state that saveOrder stores.
+                stockDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 bool val = Convert.ToBoolean(stockDataGridView["잔고_매도제외", index].Value);
 
                 CommonFunction.WriteMessage(messagTextBox, "-------------------------------------------");
@@ -684,6 +685,7 @@ namespace SolriRa
                 int index = e.RowIndex;
                 String code = stockDataGridView["잔고_종목코드", index].Value.ToString();
                 String name = stockDataGridView["잔고_종목명", index].Value.ToString();
+                stockDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 bool val = Convert.ToBoolean(stockDataGridView["잔고_매수제외", index].Value);
 
                 CommonFunction.WriteMessage(messagTextBox, "-------------------------------------------");

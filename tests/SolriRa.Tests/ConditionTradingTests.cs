@@ -9,6 +9,10 @@ namespace SolriRa.Tests
     {
         private static JToken[] Orders() => StandInServer.Orders();
 
+        /// <summary>A holding's saved settings in Profile_N/orderList.json.</summary>
+        private static JToken SavedOrder(string code) =>
+            JArray.Parse(System.IO.File.ReadAllText(Constants.ORDER_FILE_PATH)).Single(o => (string)o["종목코드"] == code);
+
         [Fact]
         public void StartRegistersChosenConditionsAndStopClearsThem()
         {
@@ -112,16 +116,15 @@ namespace SolriRa.Tests
                     var stock = h.Get<DataGridView>("stockDataGridView");
                     Assert.True(h.Until(() => stock.RowCount == 1));
 
-                    stock["잔고_매수제외", 0].Value = true;
                     h.ClickCell("stockDataGridView", "잔고_매수제외", 0);
-                    string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(Constants.ProfileDir, "orderList.json"));
-                    Assert.Contains("MSFT", saved);
+                    Assert.True((bool)SavedOrder("MSFT")["매수제외"]);
                     Assert.True(h.Log.Contains("[매수제외설정][Microsoft Corp][True]"), h.Log);
 
                     h.ClickCell("stockDataGridView", "잔고_절반매도", 0);
                     Assert.True(h.Until(() => Orders().Length == 1), h.Log);
                     Assert.Equal(5, (int)Orders()[0]["qty"]);
                     Assert.True(h.Until(() => "5".Equals(stock["잔고_가능수량", 0].Value?.ToString())), h.Log);
+                    Assert.True((bool)stock["잔고_매수제외", 0].Value);
 
                     h.ClickCell("stockDataGridView", "잔고_매도", 0);
                     Assert.True(h.Until(() => Orders().Length == 2), h.Log);
@@ -144,13 +147,20 @@ namespace SolriRa.Tests
                     var stock = h.Get<DataGridView>("stockDataGridView");
                     Assert.True(h.Until(() => stock.RowCount == 3));
                     int aapl = stock.Rows.Cast<DataGridViewRow>().First(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)).Index;
-                    stock["잔고_매도제외", aapl].Value = true;
+                    h.ClickCell("stockDataGridView", "잔고_매도제외", aapl);
+                    Assert.True(h.Log.Contains("[매도제외설정][Apple Inc][True]"), h.Log);
+                    Assert.True((bool)SavedOrder("AAPL")["매도제외"]);
                     h.Get<NumericUpDown>("allSellNumericUpDown").Value = 50m;
 
-                    h.InLoop(() => h.Get<Button>("allSellStockButton").PerformClick());
+                    var sellAll = h.Get<Button>("allSellStockButton");
+                    h.InLoop(() => sellAll.Focus());
+                    h.InLoop(() => sellAll.PerformClick());
                     Assert.True(h.Until(() => Orders().Length == 2), h.Log);
                     Assert.Equal(new[] { "KO:10", "MSFT:5" }, Orders().Select(o => (string)o["code"] + ":" + (int)o["qty"]).OrderBy(x => x));
                     Assert.Contains("전체종목매도가 실행되었습니다.", h.Log);
+                    Assert.True(h.Until(() => "10".Equals(stock.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "KO".Equals(r.Cells["잔고_종목코드"].Value))?.Cells["잔고_가능수량"].Value?.ToString())), h.Log);
+                    Assert.True((bool)stock.Rows.Cast<DataGridViewRow>().First(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)).Cells["잔고_매도제외"].Value);
+                    Assert.True((bool)SavedOrder("AAPL")["매도제외"]);
                 });
             }
         }

@@ -249,12 +249,19 @@ namespace SolriRa.Tests
         public static string[] RegisteredConditions() =>
             StandInServer.State()["sessions"].SelectMany(s => s["conditions"]).Select(c => (string)c).Distinct().OrderBy(c => c).ToArray();
 
-        /// <summary>Clicks a grid cell's content (button or check box) as the mouse would.</summary>
+        /// <summary>Clicks a grid cell's content (button or check box) as the mouse does: the grid's own button down and up.</summary>
         public void ClickCell(string gridName, string column, int row)
         {
             var grid = Get<DataGridView>(gridName);
-            InLoop(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) }));
+            InLoop(() =>
+            {
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+                var at = (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2));
+                MethodInfo wndProc = typeof(DataGridView).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                // WM_LBUTTONDOWN with the left button held, then WM_LBUTTONUP.
+                wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, 0x201, (IntPtr)1, at) });
+                wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, 0x202, IntPtr.Zero, at) });
+            });
         }
 
         /// <summary>
