@@ -120,9 +120,14 @@ namespace SolriRa
         {
             decimal percentPrice = currentPrice * rate;
             // rate is a multiplier: 100 at rate 1.05 gives 105, a gap of 5 / 0.01 = 500 ticks.
-            // Ceiling rounds partial ticks up, and plusMinus sets the direction.
-            int hogaGap = (int)Math.Ceiling((percentPrice - currentPrice) / clacHogaUnit(percentPrice));
-            hogaGap *= plusMinus;
+            // The part of the gap under one dollar counts in 0.0001 ticks, as the steps take it:
+            // 0.98 to 1.029 is 200 + 2.9 ticks. Ceiling rounds partial ticks up, and plusMinus
+            // sets the direction.
+            decimal target = currentPrice + (percentPrice - currentPrice) * plusMinus;
+            decimal low = Math.Min(currentPrice, target), high = Math.Max(currentPrice, target);
+            decimal under = Math.Max(0, Math.Min(high, 1) - low);
+            int hogaGap = (int)Math.Ceiling(under / clacHogaUnit(0) + (high - low - under) / clacHogaUnit(1));
+            hogaGap *= Math.Sign(target - currentPrice);
             return getHogaPrice(currentPrice, hogaGap, itemCode);
         }
     }

@@ -198,18 +198,18 @@ namespace SolriRa
             {
                 Console.WriteLine("[Adapter] GCNSRLST 응답 없음 → 2초 후 재시도");
                 await Task.Delay(2000);
-                // The second request is skipped if the socket dropped during the wait; in that
-                // case no empty list is sent from here.
+                // The second request is skipped if the socket dropped during the wait; the empty
+                // list is sent either way.
                 if (_ws.IsConnected && !_conditionVerReceived)
                 {
                     Console.WriteLine("[Adapter] GCNSRLST 2차 요청");
                     await _ws.RequestConditionList();
                     await Task.Delay(3000);
-                    if (!_conditionVerReceived)
-                    {
-                        Console.WriteLine("[Adapter] GCNSRLST 응답 없음 — 조건식 없이 동작");
-                        FireOnUI(() => _ws.FireEmptyConditionList());
-                    }
+                }
+                if (!_conditionVerReceived)
+                {
+                    Console.WriteLine("[Adapter] GCNSRLST 응답 없음 — 조건식 없이 동작");
+                    FireOnUI(() => _ws.FireEmptyConditionList());
                 }
             }
         }
@@ -609,22 +609,24 @@ namespace SolriRa
 
                 // 재연결 라운드 전체를 _reconnecting으로 보호 (StartReconnectLoopAsync와 동일한 가드)
                 _reconnecting = true;
+                bool wsLost = false;
                 try
                 {
                     var err = await _rest.Login(_rest.AppKey, _rest.SecretKey);
                     if (err != null) { PostStatus("오류", "토큰 사전 갱신 실패: " + err); return; }
 
                     // The old socket is closed first and given 500 ms before reconnecting with the
-                    // new token.
+                    // new token. If the new socket fails, the reconnect loop takes over once this
+                    // round has released the guard, since the closed socket raises no disconnect.
                     _ws.Disconnect();
                     await Task.Delay(500);
                     if (!await _ws.ConnectAsync(_rest.AccessToken))
-                    { PostStatus("오류", "토큰 사전 갱신 후 WS 재연결 실패"); return; }
+                    { PostStatus("오류", "토큰 사전 갱신 후 WS 재연결 실패"); wsLost = true; return; }
                     await _ws.ResubscribeAllAsync();
 
                     PostStatus("연결", "토큰 사전 갱신 + 구독 복구 완료 (다음 만료: " + _rest.TokenExpiresAt + ")");
                 }
-                finally { _reconnecting = false; }
+                finally { _reconnecting = false; if (wsLost) StartReconnectLoopAsync("토큰 사전 갱신 후 WS 재연결 실패"); }
             }
             catch (Exception ex) { Console.WriteLine("[Adapter] CheckTokenExpiry 예외: " + ex.Message); }
         }

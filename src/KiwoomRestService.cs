@@ -668,7 +668,8 @@ namespace SolriRa {
 
             // 응답 stex_tp 가 있으면 거래소 캐시에 기록
             string newStex = onlyPrice["stex_tp"]?.ToString();
-            // An exchange in the response updates the cache as returned, without normalisation.
+            // An exchange in the response updates the cache; UsExchange.Set normalises it and
+            // ignores names it does not know.
             if (!string.IsNullOrEmpty(newStex))
                 UsExchange.Set(stockCode, newStex);
 

@@ -78,8 +78,10 @@ namespace SolriRa
             _isLoggedIn = false;
             _intentionalDisconnect = false;
 
-            // Each call replaces _ws and _cts without disposing the previous ones, so a reconnect
-            // must follow Disconnect or a closed socket.
+            // Each call disposes the previous _ws and _cts before replacing them; an earlier receive
+            // loop then ends on its own socket and leaves the new one alone.
+            _ws?.Dispose();
+            _cts?.Dispose();
             _ws = new ClientWebSocket();
             _cts = new CancellationTokenSource();
             _watchdogWarned = false;
@@ -97,7 +99,8 @@ namespace SolriRa
                 // The receive loop must be running before LOGIN is sent, because only
                 // ParseJsonMessage sets _isLoggedIn; the wait below would otherwise always time
                 // out.
-                _ = Task.Run(ReceiveLoop);
+                var ws = _ws; var cts = _cts;
+                _ = Task.Run(() => ReceiveLoop(ws, cts));
 
                 await Send(new JObject
                 {
@@ -113,11 +116,12 @@ namespace SolriRa
                     await Task.Delay(100);
                 }
 
-                // On timeout the socket and receive loop are left open and the watchdog is not
-                // started; the caller only gets false.
+                // On timeout the socket is closed, which ends its receive loop, and the watchdog is
+                // not started; the caller only gets false.
                 if (!_isLoggedIn)
                 {
                     NotifyStatus(false, true, "WebSocket LOGIN 응답 타임아웃 (10초) — 연결 실패");
+                    Disconnect();
                     return false;
                 }
 
@@ -495,15 +499,18 @@ namespace SolriRa
         }
 
         // ── 수신 루프 ────────────────────────────────────────
-        private async Task ReceiveLoop()
+        private async Task ReceiveLoop(ClientWebSocket ws, CancellationTokenSource cts)
         {
             // The 64 KB buffer is reused for each frame; fragments are gathered in sb until
-            // EndOfMessage.
+            // EndOfMessage. The decoder keeps a character split between fragments until its rest
+            // arrives.
             var buffer = new byte[65536];
             var sb = new StringBuilder();
+            var decoder = Encoding.UTF8.GetDecoder();
+            var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
             string exitReason = null;   // 루프가 어떤 이유로 끝났는지 (정상/취소/오류/서버 종료)
 
-            while (_ws.State == WebSocketState.Open && !_cts.IsCancellationRequested)
+            while (ws.State == WebSocketState.Open && !cts.IsCancellationRequested)
             {
                 try
                 {
@@ -511,10 +518,8 @@ namespace SolriRa
                     WebSocketReceiveResult result;
                     do
                     {
-                        result = await _ws.ReceiveAsync(new ArraySegment<byte>(buffer), _cts.Token);
-                        // Each fragment is decoded separately, so a multi-byte UTF-8 character
-                        // split across two fragments becomes garbled text.
-                        sb.Append(Encoding.UTF8.GetString(buffer, 0, result.Count));
+                        result = await ws.ReceiveAsync(new ArraySegment<byte>(buffer), cts.Token);
+                        sb.Append(chars, 0, decoder.GetChars(buffer, 0, result.Count, chars, 0, result.EndOfMessage));
                     } while (!result.EndOfMessage);
 
                     // Updated for every complete message, control and Close frames included, which
@@ -546,6 +551,9 @@ namespace SolriRa
                     await Task.Delay(1000);
                 }
             }
+
+            // A loop whose socket has been replaced leaves the new connection's state alone.
+            if (ws != _ws) return;
 
             // 수신이 끝나면 상태를 알리고 워치독을 멈춘다.
             bool wasLoggedIn = _isLoggedIn;

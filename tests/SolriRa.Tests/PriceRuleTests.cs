@@ -89,6 +89,15 @@ namespace SolriRa.Tests
         }
 
         [Fact]
+        public void PercentPriceCountsTicksUnderOneDollarInTheirOwnSize()
+        {
+            var hoga = new HogaPrice();
+            Assert.Equal(105m, hoga.getHogaPercentPrice(100m, 1.05m, 1, "AAPL"));
+            Assert.Equal(1.03m, hoga.getHogaPercentPrice(0.98m, 1.05m, 1, "AAPL"));
+            Assert.Equal(0.969m, hoga.getHogaPercentPrice(1.02m, 1.05m, -1, "AAPL"));
+        }
+
+        [Fact]
         public void SplitSellsByRateThenTheResetRateSellsTheRestAndSplitLossSells()
         {
             using (var h = Run(f =>
