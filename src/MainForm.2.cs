@@ -715,14 +715,15 @@ namespace SolriRa
 			if (!string.IsNullOrEmpty(CondName))
 			{
 					
-				// The name must be in Common.conditionObjectList and its number must parse as an
-				// integer. Otherwise this throws, and the catch in startCondition skips every
-				// condition after it.
-				string CondIdx = Common.conditionObjectList.Find(o => o.조건식명 == CondName).조건식번호;
+				// A name not in Common.conditionObjectList, or a number that is not an integer, is
+				// logged and skipped, so the conditions after it are still requested.
+				string CondIdx = Common.conditionObjectList.Find(o => o.조건식명 == CondName)?.조건식번호 ?? string.Empty;
 				
-				if (!CondIdx.Equals(string.Empty))
+				if (!int.TryParse(CondIdx, out int condNo))
+					CommonFunction.WriteMessage(messagTextBox, "[조건식 요청 실패][조건식명:" + CondName + "]" + CondIdx);
+				else
 				{
-				    int ret = openApi.SendCondition(CondName, Int32.Parse(CondIdx), 1);
+				    int ret = openApi.SendCondition(CondName, condNo, 1);
 					CommonFunction.WriteMessage(messagTextBox, "[조건식 요청][조건식명:" +  CondName + "]" + CondIdx);
 					if (ret == 1) 
 					{

@@ -64,14 +64,13 @@ namespace SolriRa
         {
             if (!string.IsNullOrEmpty(CondName))
             {
-                // Find returns null for a name not in the condition list, and reading the number
-                // then throws. stopCondition catches this, but it skips every condition after the
-                // failing one.
-                string screenNo = Common.conditionObjectList.Find(o => o.조건식명 == CondName).조건식번호;
+                // A name not in the condition list, or a number that is not an integer, is
+                // skipped, so the conditions after it are still stopped.
+                string screenNo = Common.conditionObjectList.Find(o => o.조건식명 == CondName)?.조건식번호 ?? string.Empty;
 
-                if (!screenNo.Equals(string.Empty))
+                if (int.TryParse(screenNo, out int condNo))
                 {
-                    openApi.SendConditionStop(CondName, int.Parse(screenNo));
+                    openApi.SendConditionStop(CondName, condNo);
 
                     CommonFunction.WriteMessage(messagTextBox,"[조건식 중지요청][조건식명:" + CondName + "]" + screenNo);
 

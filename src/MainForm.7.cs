@@ -15,9 +15,10 @@ namespace SolriRa
         private void ProcessRealConditionUi(WsRealConditionData data, ConditonObject conditionObject,
             string strConditionName, string 종목코드, string 종목명, decimal 현재가, string 등락률, decimal 전일대비, long 거래량)
         {
-            // The item is appended on every signal, whether entry or exit. A repeated entry adds a
-            // duplicate, and each exit below removes only the first match.
-            conditionObject.itemObjetList.Add(new ItemObject(종목코드, 종목명, 현재가, 등락률, 전일대비, 거래량));
+            // The item is appended on an entry of a code not yet listed, so the exit below, which
+            // removes the first match, leaves no copy behind.
+            if ("I".Equals(data.EntType) && !conditionObject.itemObjetList.Exists(o => o.종목코드 == 종목코드))
+                conditionObject.itemObjetList.Add(new ItemObject(종목코드, 종목명, 현재가, 등락률, 전일대비, 거래량));
 
             string 구분값 = "";
             if ("I".Equals(data.EntType))

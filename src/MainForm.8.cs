@@ -218,6 +218,9 @@ namespace SolriRa
                                                 CommonFunction.WriteMessage(messagTextBox, "자동주문 매도주문이 실패하였습니다.");
                                                 CommonFunction.WriteMessage(messagTextBox, "[자동주문 매도요청 실패][" + sStockCode + "][" + sItemName + "][" + rc + "]");
                                             }
+                                            // As after a trailing-loss order, the row loop is left,
+                                            // so no later rule sells the same quantity again.
+                                            break;
                                         }
                                         else if (profitRate > sTargetProf)
                                         {

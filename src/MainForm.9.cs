@@ -92,6 +92,8 @@ namespace SolriRa
                 if (MessageBox.Show("자동매매 프로그램을 종료하시겠습니까?", "프로그램 종료", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     Console.WriteLine("종료버튼클릭:");
+                    // Sent before the window closes and the program ends.
+                    sendTelegramMessage("자동매매 프로그램이 종료되었습니다.");
 
                     // Application.Exit is used while the program's message loop runs, and
                     // Environment.Exit only when there is none to close.
@@ -105,7 +107,6 @@ namespace SolriRa
                     {
                         Environment.Exit(1);
                     }
-                    sendTelegramMessage("자동매매 프로그램이 종료되었습니다.");
                 }
             }
         }
@@ -401,7 +402,9 @@ namespace SolriRa
                     delayCount++;
                     if (nRet == 0)
                     {
-                        stockDataGridView["잔고_가능수량", i].Value = "0";
+                        // Only the quantity ordered leaves the available count; a partial rate
+                        // leaves the rest.
+                        stockDataGridView["잔고_가능수량", i].Value = String.Format("{0:N0}", ToInt(stockDataGridView["잔고_가능수량", i].Value) - nQty);
                         insertAutoDataGridView("매도주문(" + sellType + ")", stockCode, stockName, nowPrice, nQty);
                     }
                     else

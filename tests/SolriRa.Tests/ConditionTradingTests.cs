@@ -93,6 +93,7 @@ namespace SolriRa.Tests
                 StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = false });
                 Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["조건종목_종목코드"].Value) && "이탈".Equals(r.Cells["조건종목_구분"].Value))),
                     string.Join(",", found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["조건종목_종목코드"].Value + "/" + r.Cells["조건종목_구분"].Value)));
+                Assert.DoesNotContain(Common.conditionObjectList.Single(c => c.조건식번호 == "1").itemObjetList, i => i.종목코드 == "AAPL");
 
                 StandInServer.Post("/stand-in/condition", new { seq = "3", code = "MSFT", enter = true });
                 Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "MSFT")), h.Log);
@@ -154,7 +155,13 @@ namespace SolriRa.Tests
 
                     var sellAll = h.Get<Button>("allSellStockButton");
                     h.InLoop(() => sellAll.Focus());
-                    h.InLoop(() => sellAll.PerformClick());
+                    object koLeft = null;
+                    h.InLoop(() =>
+                    {
+                        sellAll.PerformClick();
+                        koLeft = stock.Rows.Cast<DataGridViewRow>().First(r => "KO".Equals(r.Cells["잔고_종목코드"].Value)).Cells["잔고_가능수량"].Value;
+                    });
+                    Assert.Equal("10", koLeft?.ToString());
                     Assert.True(h.Until(() => Orders().Length == 2), h.Log);
                     Assert.Equal(new[] { "KO:10", "MSFT:5" }, Orders().Select(o => (string)o["code"] + ":" + (int)o["qty"]).OrderBy(x => x));
                     Assert.Contains("전체종목매도가 실행되었습니다.", h.Log);

@@ -77,8 +77,12 @@ namespace SolriRa.Tests
                 int aapl = stock.Rows.Cast<DataGridViewRow>().First(r => "AAPL".Equals(r.Cells["잔고_종목코드"].Value)).Index;
                 Assert.Equal("트레일링", stock["잔고_구분", aapl].Value);
                 Assert.Equal("2.50", stock["잔고_스탑기준율", aapl].Value);
+                // Take profit turned on now also qualifies on the tick that fires the stop: one sell.
+                h.Get<NumericUpDown>("takeProfitNumericUpDown").Value = 1m;
+                h.Get<CheckBox>("takeProfitCheckBox").Checked = true;
                 Ticks(h, "AAPL", "102.5");
                 Assert.True(h.Until(() => Summary() == "sell AAPL 10"), h.Log + Summary());
+                Assert.DoesNotContain("[구분]매도주문(이익실현)", h.Log);
 
                 Ticks(h, "TSLA", "244", "242");
                 Assert.Empty(Orders().Where(o => (string)o["code"] == "TSLA"));
