@@ -31,7 +31,9 @@ namespace SolriRa
             // A second call while the loop runs returns at once, so only one loop per instance.
             if (_running) return;
             _running = true;
-            _cts = new CancellationTokenSource();
+            // Each loop keeps its own token, so a loop that Stop ended before a new start leaves
+            // the new loop, its flag and its socket alone.
+            var cts = _cts = new CancellationTokenSource();
 
             string apiKey    = approveKey;
             
@@ -40,23 +42,24 @@ namespace SolriRa
             // The key is added to the query string unencoded.
             string serverUri = serverHost + "?token=" + apiKey;
 
-            while (_running) // 외부 Stop()이 호출되기 전까지 무한 반복
+            while (_running && !cts.IsCancellationRequested) // 외부 Stop()이 호출되기 전까지 무한 반복
             {
                 if (this.IsConnected)
                 {
                     // 연결된 상태라면 0.5초만 대기 후 체크 (CPU 점유율 낮춤)
-                    await Task.Delay(500, _cts.Token).ContinueWith(_ => { });
+                    await Task.Delay(500, cts.Token).ContinueWith(_ => { });
                     continue;
                 }
 
                 try
                 {
+                    _client?.Dispose();
                     _client = new ClientWebSocket();
                     Console.WriteLine($"[{DateTime.Now:HH:mm:ss}] 서버 연결 시도 중 ({serverHost})...");
 
                     // 연결 타임아웃 10초
                     using (var cts_conn = new CancellationTokenSource(TimeSpan.FromSeconds(10)))
-                    using (var linked = CancellationTokenSource.CreateLinkedTokenSource(cts_conn.Token, _cts.Token))
+                    using (var linked = CancellationTokenSource.CreateLinkedTokenSource(cts_conn.Token, cts.Token))
                     {
                         // Connection gives up after 10 s or when Stop is called, whichever is
                         // first.
@@ -65,14 +68,15 @@ namespace SolriRa
 
                     Console.WriteLine("서버 연결 성공! 신호 대기 중...");
 
-                    // Each ReceiveAsync fills at most 8 KB; a larger or fragmented message reaches
-                    // the parser in pieces and fails to parse, with only that error logged.
+                    // Each ReceiveAsync fills at most 8 KB; the pieces of a larger or fragmented
+                    // message are gathered until its end and reach the parser whole.
                     byte[] buffer = new byte[1024 * 8];
+                    var received = new System.IO.MemoryStream();
 
                     while (_client.State == WebSocketState.Open && _running)
                     {
                         WebSocketReceiveResult result = await _client.ReceiveAsync(
-                            new ArraySegment<byte>(buffer), _cts.Token
+                            new ArraySegment<byte>(buffer), cts.Token
                         );
 
                         if (result.MessageType == WebSocketMessageType.Close)
@@ -82,9 +86,11 @@ namespace SolriRa
                             break;
                         }
 
-                        if (result.Count > 0)
+                        received.Write(buffer, 0, result.Count);
+                        if (result.EndOfMessage && received.Length > 0)
                         {
-                            string rawData = Encoding.UTF8.GetString(buffer, 0, result.Count);
+                            string rawData = Encoding.UTF8.GetString(received.ToArray());
+                            received.SetLength(0);
 
                             try
                             {
@@ -98,6 +104,7 @@ namespace SolriRa
                                     mainForm.Ws_OnMessageTradingView(rawData);
                                     Console.WriteLine($"[{DateTime.Now:HH:mm:ss}] 중복 접속 감지: {json?.message}");
                                     this.Stop(); // 여기서 _running = false가 되므로 루프 탈출
+                                    _client.Dispose();
                                     return;
                                 }
 
@@ -112,10 +119,10 @@ namespace SolriRa
                         }
                     }
                 }
-                catch (OperationCanceledException)
+                catch (OperationCanceledException) when (cts.IsCancellationRequested)
                 {
-                    // Cancellation from Stop ends the loop at once; other errors fall through to a
-                    // 500 ms wait and retry.
+                    // Cancellation from Stop ends the loop at once; other errors, the 10 s connect
+                    // timeout among them, fall through to a 500 ms wait and retry.
                     break;
                 }
                 catch (Exception ex)
@@ -125,10 +132,10 @@ namespace SolriRa
 
                 // 연결 실패 또는 종료 시 0.5초 대기 후 재연결 시도
                 if (_running)
-                    await Task.Delay(500).ContinueWith(_ => { });
+                    await Task.Delay(500, cts.Token).ContinueWith(_ => { });
             }
 
-            _running = false;
+            if (_cts == cts) _running = false;
         }
 
 
