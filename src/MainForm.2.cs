@@ -715,15 +715,15 @@ namespace SolriRa
 			if (!string.IsNullOrEmpty(CondName))
 			{
 					
-				// A name not in Common.conditionObjectList, or a number that is not an integer, is
-				// logged and skipped, so the conditions after it are still requested.
+				// A name not in Common.conditionObjectList is logged and skipped, so the conditions
+				// after it are still requested. Listed numbers are integers: ConditonObject parses them.
 				string CondIdx = Common.conditionObjectList.Find(o => o.조건식명 == CondName)?.조건식번호 ?? string.Empty;
 				
-				if (!int.TryParse(CondIdx, out int condNo))
-					CommonFunction.WriteMessage(messagTextBox, "[조건식 요청 실패][조건식명:" + CondName + "]" + CondIdx);
+				if (CondIdx.Equals(string.Empty))
+					CommonFunction.WriteMessage(messagTextBox, "[조건식 요청 실패][조건식명:" + CondName + "]");
 				else
 				{
-				    int ret = openApi.SendCondition(CondName, condNo, 1);
+				    int ret = openApi.SendCondition(CondName, Int32.Parse(CondIdx), 1);
 					CommonFunction.WriteMessage(messagTextBox, "[조건식 요청][조건식명:" +  CondName + "]" + CondIdx);
 					if (ret == 1) 
 					{

@@ -64,13 +64,13 @@ namespace SolriRa
         {
             if (!string.IsNullOrEmpty(CondName))
             {
-                // A name not in the condition list, or a number that is not an integer, is
-                // skipped, so the conditions after it are still stopped.
+                // A name not in the condition list is skipped, so the conditions after it are still
+                // stopped.
                 string screenNo = Common.conditionObjectList.Find(o => o.조건식명 == CondName)?.조건식번호 ?? string.Empty;
 
-                if (int.TryParse(screenNo, out int condNo))
+                if (!screenNo.Equals(string.Empty))
                 {
-                    openApi.SendConditionStop(CondName, condNo);
+                    openApi.SendConditionStop(CondName, int.Parse(screenNo));
 
                     CommonFunction.WriteMessage(messagTextBox,"[조건식 중지요청][조건식명:" + CondName + "]" + screenNo);
 
