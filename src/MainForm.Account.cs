@@ -56,7 +56,7 @@ namespace SolriRa
                 sendConditionStop(sellConditionComboBox3.Text);
             }
             catch (Exception e) {
-                Console.WriteLine(e.Message.ToString());
+                Console.WriteLine(e.Message);
             }
         }
 
@@ -66,13 +66,13 @@ namespace SolriRa
             {
                 // A name not in the condition list is skipped, so the conditions after it are still
                 // stopped.
-                string screenNo = Common.conditionObjectList.Find(o => o.조건식명 == CondName)?.조건식번호 ?? string.Empty;
+                string CondIdx = Common.conditionObjectList.Find(o => o.조건식명 == CondName)?.조건식번호 ?? string.Empty;
 
-                if (!screenNo.Equals(string.Empty))
+                if (!CondIdx.Equals(string.Empty))
                 {
-                    openApi.SendConditionStop(CondName, int.Parse(screenNo));
+                    openApi.SendConditionStop(CondName, int.Parse(CondIdx));
 
-                    CommonFunction.WriteMessage(messagTextBox,"[조건식 중지요청][조건식명:" + CondName + "]" + screenNo);
+                    CommonFunction.WriteMessage(messagTextBox,"[조건식 중지요청][조건식명:" + CondName + "]" + CondIdx);
 
                     // A one-second pause follows each stop request, so stopping all ten conditions
                     // can block for up to ten seconds.
@@ -124,8 +124,8 @@ namespace SolriRa
             // The three requests are started without awaiting, so they run at the same time on the
             // UI thread, and an exception inside any of them is not observed here.
             requestAccount();
-            requestAccount2();
-            requestAccount3();
+            requestOutstandingOrders();
+            requestDayProfit();
 
         }
 
@@ -189,27 +189,27 @@ namespace SolriRa
 
                     // 키움 evltv_prft 단위 불확실 → 항상 재계산 (손익 - 수수료 - 세금 = 순손익)
                     decimal calcProfit = KV.M(ah.evltv_prft);
-                    decimal buyPric = KV.M(ah.pur_pric);
+                    decimal buyPrice = KV.M(ah.pur_pric);
                     // The current price is taken as an absolute value so that a signed price field
                     // cannot flip the profit rate.
                     decimal cur = Math.Abs(KV.M(ah.cur_prc));
-                    double profitRate = CalcProfitRate(cur, buyPric);
+                    double profitRate = CalcProfitRate(cur, buyPrice);
 
-                    int possibleCountInt = KV.I(ah.rmnd_qty);
+                    int holdCountInt = KV.I(ah.rmnd_qty);
                     // The sellable quantity can differ from the held quantity, for example while a
                     // sell order is still open, so both are shown in separate columns.
                     int availCountInt = KV.I(ah.sell_alowq);       // ✅ 매도 가능수량 (보유와 별개)
 
-                    decimal buyPrice = KV.M(ah.pur_amt);
+                    decimal buyAmount = KV.M(ah.pur_amt);
                     decimal tax = KV.M(ah.tax);
                     decimal evalAmtFromServer = KV.M(ah.evlt_amt);
 
                     // When the server sends no evaluation amount, it is rebuilt from held quantity
                     // times current price, e.g. 10 shares at 52,000 give 520,000.
-                    if (evalAmtFromServer == 0) evalAmtFromServer = possibleCountInt * cur;
+                    if (evalAmtFromServer == 0) evalAmtFromServer = holdCountInt * cur;
 
                     // 수수료(원) 추정: (평가금액 - 손익 - 매입금액)
-                    decimal fee = evalAmtFromServer - buyPrice - calcProfit;
+                    decimal fee = evalAmtFromServer - buyAmount - calcProfit;
                     // The fee is taken as evaluation minus purchase amount minus server profit,
                     // e.g. 1,000,000 - 950,000 - 48,000 = 2,000. A negative result or one above 5%
                     // of the evaluation amount is treated as unreliable and zeroed, so a bad
@@ -220,7 +220,7 @@ namespace SolriRa
                     decimal evalAmt = evalAmtFromServer - fee - tax;
 
                     // 순손익 = 순매출 - 매입금액
-                    decimal evalProf = evalAmt - buyPrice;
+                    decimal evalProf = evalAmt - buyAmount;
                     // From here on calcProfit holds the net figure after fee and tax, so the
                     // profit column colour follows the net value rather than the server's raw
                     // profit.
@@ -289,14 +289,14 @@ namespace SolriRa
                             // plus 30 gives "10:30:00". The value is stored only as clock text, so
                             // a result past midnight wraps around.
                             delaySellTime = delaySellCheckBox.Checked
-                                ? DateTime.Now.AddMinutes((double)(double)delaySellNumericUpDown.Value).ToString("HH:mm:ss")
+                                ? DateTime.Now.AddMinutes((double)delaySellNumericUpDown.Value).ToString("HH:mm:ss")
                                 : "-";
                         }
 
                         if (string.IsNullOrEmpty(timeSellTime))
                         {
                             timeSellTime = timeSellCheckBox.Checked
-                                ? DateTime.Now.AddMinutes((double)(double)timeSellNumericUpDown.Value).ToString("HH:mm:ss")
+                                ? DateTime.Now.AddMinutes((double)timeSellNumericUpDown.Value).ToString("HH:mm:ss")
                                 : "-";
                         }
                     }
@@ -318,8 +318,8 @@ namespace SolriRa
                     stockDataGridView["잔고_스탑기준율손실", idx].Value = stopLimitValueLoss;
 
                     stockDataGridView["잔고_현재가", idx].Value = FmtPrice(cur);
-                    stockDataGridView["잔고_매입가", idx].Value = FmtPrice(buyPric);
-                    stockDataGridView["잔고_보유수량", idx].Value = string.Format("{0:N0}", possibleCountInt);
+                    stockDataGridView["잔고_매입가", idx].Value = FmtPrice(buyPrice);
+                    stockDataGridView["잔고_보유수량", idx].Value = string.Format("{0:N0}", holdCountInt);
                     stockDataGridView["잔고_가능수량", idx].Value = string.Format("{0:N0}", availCountInt);
                     stockDataGridView["잔고_종목코드", idx].Value = stockNum;
 
@@ -331,7 +331,7 @@ namespace SolriRa
 
                     // 순평가금액 & 순매입금액 & 수수료/세금 & 순평가손익
                     stockDataGridView["잔고_평가금액", idx].Value = FmtAmt(evalAmt);
-                    stockDataGridView["잔고_매입금액", idx].Value = FmtAmt(buyPrice);
+                    stockDataGridView["잔고_매입금액", idx].Value = FmtAmt(buyAmount);
                     stockDataGridView["잔고_수수료합", idx].Value = FmtAmt(fee);
                     stockDataGridView["잔고_세금", idx].Value = FmtAmt(tax);
 
@@ -421,7 +421,7 @@ namespace SolriRa
             }
         }
 
-        private async Task requestAccount2()
+        private async Task requestOutstandingOrders()
         {
             if (!Common.isLogin) return;
             if (string.IsNullOrEmpty(accountLabel.Text)) return;
@@ -457,7 +457,7 @@ namespace SolriRa
             }
         }
 
-        private async Task requestAccount3()
+        private async Task requestDayProfit()
         {
             if (!Common.isLogin) return;
             if (string.IsNullOrEmpty(accountLabel.Text)) return;

@@ -170,7 +170,7 @@ namespace SolriRa
         private void searchRealStock()
         {
             var stockCodes = new List<string>();
-            string msg = "";
+            string codeList = "";
 
             //보유종목 추가
             for (int i = 0; i < stockDataGridView.RowCount; i++)
@@ -191,25 +191,25 @@ namespace SolriRa
 
             foreach (string code in stockCodes)
             {
-                msg = msg + code + ";";
+                codeList = codeList + code + ";";
             }
 
             // With no held or candidate stocks the string stays empty and no registration call is
             // made.
-            if (!string.IsNullOrEmpty(msg))
+            if (!string.IsNullOrEmpty(codeList))
             {
                 // Every code is followed by ';', so the trailing separator is dropped to get
                 // "A;B;C".
-                if (msg[msg.Length - 1] == ';')
+                if (codeList[codeList.Length - 1] == ';')
                 {
-                    msg = msg.Remove(msg.Length - 1);
+                    codeList = codeList.Remove(codeList.Length - 1);
                 }
 
                 //실제 실시간 호출
                 string screenNo = "0";
                 // All held and candidate stocks share screen "0", and each call registers the full
                 // current list of codes.
-                openApi.SetRealReg(msg, "10;11;12;13;15", screenNo);
+                openApi.SetRealReg(codeList, "10;11;12;13;15", screenNo);
             }
         }
 

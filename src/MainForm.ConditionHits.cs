@@ -44,7 +44,7 @@ namespace SolriRa
                     CommonFunction.WriteMessage(messagTextBox,
                         "[매수조건식 종목편입][" + strConditionName + "][" + 종목코드 + "][" + 종목명 + "]");
 
-                    bool flag = true;
+                    bool isNewItem = true;
                     int gridrow=0;
                     for (int i = 0; i < conditionItemDataGridView.RowCount; i++)
                     {
@@ -53,12 +53,12 @@ namespace SolriRa
                         if (종목코드.Equals(conditionItemDataGridView["조건종목_종목코드", i].Value.ToString()))
                         {
                             gridrow = i;
-                            flag = false;
+                            isNewItem = false;
                             break;
                         }
                     }
 
-                    if (flag)
+                    if (isNewItem)
                     {
                         // New entries go to row 0 so the latest appear on top. A stock already
                         // listed only gets its entry count raised.
@@ -196,9 +196,9 @@ namespace SolriRa
                             string account = accountLabel.Text;
                             // The order type is the first two characters of the combo text. The
                             // text must be at least two characters long or Substring throws.
-                            string maesu = optionBuyComboBox.Text.Substring(0, 2);
+                            string hogaType = optionBuyComboBox.Text.Substring(0, 2);
 
-                            //$. 매수금액, 매수수량
+                            // 매수금액, 매수수량
                             if (isTradingviewBuy)
                             {
                                 amount = tradingviewamount;
@@ -268,7 +268,7 @@ namespace SolriRa
                             }
 
                             //시장가 주문이면 단가 0으로 보냄
-                            if ("03".Equals(maesu))
+                            if ("03".Equals(hogaType))
                             {
                                 // The price is replaced only after the quantity has been computed
                                 // from the real price. A market order ("03") sends 0, and a limit
@@ -276,12 +276,12 @@ namespace SolriRa
                                 // offset.
                                 현재가 = 0;
                             }
-                            else if ("00".Equals(maesu))
+                            else if ("00".Equals(hogaType))
                             {
                                 현재가 = getLimitOrderPrice(종목코드, 현재가, (int)buyHogaNumericUpDown.Value);
                             }
 
-                            int returnCode = openApi.SendOrder("주식주문", account, 1, 종목코드, qty, 현재가, maesu, "");
+                            int returnCode = openApi.SendOrder("주식주문", account, 1, 종목코드, qty, 현재가, hogaType, "");
 
                             CommonFunction.WriteLog("order", "[조건식 매수주문] 결과=" + returnCode + " [" + 종목코드 + "][" + 종목명 + "][조건식:" + conditionObject.조건식명 + "][수량:" + qty + "][가격:$" + FmtPrice(현재가) + "][구분:" + (isTradingviewBuy ? "분할매수" : "신규매수") + "]");
                             if (returnCode == 0)
@@ -366,7 +366,7 @@ namespace SolriRa
                     {
                         if (종목코드.Equals(stockDataGridView["잔고_종목코드", i].Value.ToString()))
                         {
-                            bool flag = true;
+                            bool sellAllowed = true;
                             //가능수량
                             int qty = ToInt(stockDataGridView["잔고_가능수량", i].Value);
 
@@ -384,46 +384,46 @@ namespace SolriRa
                                 string delayTime = stockDataGridView["잔고_매도보류", i].Value?.ToString() ?? "";
                                 if (!"-".Equals(delayTime) && !IsTimeReached(delayTime))
                                 {
-                                    flag = false;
+                                    sellAllowed = false;
                                     break;
                                 }
                             }
 
                             //매도수량 체크
-                            if (flag)
+                            if (sellAllowed)
                             {
                                 if (autoSellCheckBox.Checked)
                                 {
-                                    int val = 0;
+                                    int sellQty = 0;
                                     if (sellRateAllCheckBox.Checked)
                                     {
-                                        val = qty;
+                                        sellQty = qty;
                                     }
                                     else if (conditionObject.조건식명.Equals(sellConditionComboBox.Text))
                                     {
                                         // The NumericUpDown percent is cast to int first, so 33.7
                                         // becomes 33. Convert.ToInt32 then rounds half to even, so
                                         // 5 shares at 50% gives 2.
-                                        val = Convert.ToInt32(qty * ((int)sellCondRateNumericUpDown.Value * 0.01));
+                                        sellQty = Convert.ToInt32(qty * ((int)sellCondRateNumericUpDown.Value * 0.01));
                                     }
                                     else if (conditionObject.조건식명.Equals(sellConditionComboBox2.Text))
                                     {
-                                        val = Convert.ToInt32(qty * ((int)sellCondRateNumericUpDown2.Value * 0.01));
+                                        sellQty = Convert.ToInt32(qty * ((int)sellCondRateNumericUpDown2.Value * 0.01));
                                     }
                                     else if (conditionObject.조건식명.Equals(sellConditionComboBox3.Text))
                                     {
-                                        val = Convert.ToInt32(qty * ((int)sellCondRateNumericUpDown3.Value * 0.01));
+                                        sellQty = Convert.ToInt32(qty * ((int)sellCondRateNumericUpDown3.Value * 0.01));
                                     }
 
                                     // When the percentage rounds down to nothing, for example 1
                                     // share at 30%, the whole available quantity is sold instead
                                     // of skipping the sale.
-                                    if (val == 0)
+                                    if (sellQty == 0)
                                     {
-                                        val = qty;
+                                        sellQty = qty;
                                     }
 
-                                    sellStock(종목코드, 현재가, val, "매도주문(조건식:" + conditionObject.조건식명 + ")");
+                                    sellStock(종목코드, 현재가, sellQty, "매도주문(조건식:" + conditionObject.조건식명 + ")");
                                 }
                             }
                         }

@@ -129,12 +129,7 @@ namespace SolriRa
         {
             RunOnUI(() =>
             {
-                string seq = (data["seq"])?.ToString()?.Trim();
-                string contYn = (data["cont_yn"])?.ToString();
-                string nextKey = (data["next_key"])?.ToString();
-                string returnCode = (data["return_code"])?.ToString();
                 JArray items = data["data"] as JArray;
-                int count = items?.Count ?? 0;
 
                 string strConditionIndex = (data["seq"])?.ToString()?.Trim() ?? "";
                 string strConditionName = "";
@@ -273,8 +268,8 @@ namespace SolriRa
                             // 완전체결시에만 계좌 재조회. 부분체결은 재조회하지 않음.
                             CommonFunction.WriteLog("order", "완전체결 → 계좌 재조회 " + 종목코드);
                             requestAccount();
-                            requestAccount2();
-                            requestAccount3();
+                            requestOutstandingOrders();
+                            requestDayProfit();
                         }
                         else
                         {

@@ -22,12 +22,9 @@ namespace SolriRa
 
             if (!string.IsNullOrEmpty(fileData))
             {
-                if (!string.IsNullOrEmpty(fileData))
-                {
-                    // The model is replaced only on successful deserialization; every line below
-                    // reads from this.configModel and assumes it is not null.
-                    this.configModel = JsonConvert.DeserializeObject<ConfigModel>(fileData);
-                }
+                // The model is replaced only on successful deserialization; every line below
+                // reads from this.configModel and assumes it is not null.
+                this.configModel = JsonConvert.DeserializeObject<ConfigModel>(fileData);
 
                 this.autoStartCheckBox.Checked = Convert.ToBoolean(this.configModel.autoStartCheckBox);            // 매매 시작 자동 실행
                 SetAmountValue(this.onceAmountNumericUpDown, configModel.onceAmountNumericUpDown);
@@ -48,8 +45,6 @@ namespace SolriRa
                 this.autoBuyCheckBox.Checked = Convert.ToBoolean(this.configModel.autoBuyCheckBox);
 
                 this.buyTimeCheckBox.Checked = Convert.ToBoolean(this.configModel.buyTimeCheckBox);                 // immediate buy 체크박스
-                string buyTimePicker1 = configModel.buyTimePicker1;
-                string buyTimePicker2 = configModel.buyTimePicker2;
                 // When the immediate-buy box is checked, the saved picker times are ignored and
                 // the window is forced to 17:00 through 09:00, with both pickers locked so the
                 // user cannot change them.
@@ -60,10 +55,8 @@ namespace SolriRa
 
                     // Only the time of day matters; the fixed 2010-01-01 date just gives
                     // DateTimePicker a valid value.
-                    DateTime setTime1 = new DateTime(2010, 1, 1, 17, 0, 0);    // 밤 17시부터 실행
-                    this.buyTimePicker1.Value = setTime1;
-                    DateTime setTime2 = new DateTime(2010, 1, 1, 9, 0, 0);    // 09시까지 실행
-                    this.buyTimePicker2.Value = setTime2;
+                    this.buyTimePicker1.Value = new DateTime(2010, 1, 1, 17, 0, 0);    // 밤 17시부터 실행
+                    this.buyTimePicker2.Value = new DateTime(2010, 1, 1, 9, 0, 0);    // 09시까지 실행
                 }
                 else
                 {
@@ -73,18 +66,16 @@ namespace SolriRa
                     // Saved times use an "HH:mm" form. Anything that does not split into exactly
                     // two parts leaves the picker at its current value; a two-part string with
                     // non-numeric parts still throws from int.Parse.
-                    string[] str1 = buyTimePicker1.Split(':');
-                    if (str1.Length == 2)
+                    string[] startParts = configModel.buyTimePicker1.Split(':');
+                    if (startParts.Length == 2)
                     {
-                        DateTime setTime = new DateTime(2010, 1, 1, int.Parse(str1[0]), int.Parse(str1[1]), 0);
-                        this.buyTimePicker1.Value = setTime;
+                        this.buyTimePicker1.Value = new DateTime(2010, 1, 1, int.Parse(startParts[0]), int.Parse(startParts[1]), 0);
                     }
 
-                    string[] str2 = buyTimePicker2.Split(':');
-                    if (str2.Length == 2)
+                    string[] endParts = configModel.buyTimePicker2.Split(':');
+                    if (endParts.Length == 2)
                     {
-                        DateTime setTime = new DateTime(2010, 1, 1, int.Parse(str2[0]), int.Parse(str2[1]), 0);
-                        this.buyTimePicker2.Value = setTime;
+                        this.buyTimePicker2.Value = new DateTime(2010, 1, 1, int.Parse(endParts[0]), int.Parse(endParts[1]), 0);
                     }
                 }
 
@@ -387,11 +378,10 @@ namespace SolriRa
         private void stopButton_Click(object sender, EventArgs e)
         {
             this.stopCondition();
-            return;
         }
 
         /// <summary>
-        /// 종목 리스트 - 코스닥 코스피
+        /// 종목 리스트 - 나스닥, 뉴욕, 아멕스
         /// </summary>
         private void getCodeListByMarket()
         {
@@ -406,9 +396,9 @@ namespace SolriRa
             Common.openApi.OnCodeListLoaded -= OnCodeListLoaded;
             Common.openApi.OnCodeListLoaded += OnCodeListLoaded;
 
-            openApi.GetCodeListByMarket("ND");
-            openApi.GetCodeListByMarket("NY");
-            openApi.GetCodeListByMarket("NA");
+            openApi.GetCodeListByMarket(UsExchange.NASDAQ);
+            openApi.GetCodeListByMarket(UsExchange.NYSE);
+            openApi.GetCodeListByMarket(UsExchange.AMEX);
         }
 
         /// <summary>
@@ -506,20 +496,20 @@ namespace SolriRa
                 CommonFunction.WriteMessage(this.messagTextBox, "키움 계좌에 로그인되었습니다.");
                 sendTelegramMessage("키움 계좌에 로그인되었습니다.");
 
-                string loginID = Common.openApi.GetLoginInfo("USER_NAME");
+                string userName = Common.openApi.GetLoginInfo("USER_NAME");
                 string userId = Common.openApi.GetLoginInfo("USER_ID");
                 string accountList = Common.openApi.GetLoginInfo("ACCLIST");
                 this.accountLabel.Text = accountList;
                 CommonFunction.WriteMessage(this.messagTextBox, "계좌번호를 가져왔습니다.");
 
-                this.nameLabel.Text = loginID + "키움 로그인 되었습니다.";
+                this.nameLabel.Text = userName + "키움 로그인 되었습니다.";
 
                 // Account, balance and deposit queries and the symbol list are requested only
                 // after isLogin is set, because getCodeListByMarket returns early when it is
                 // false.
                 this.requestAccount();   // 계좌잔고평가내역요청
-                this.requestAccount2();   // 종목별계좌평가잔고내역 
-                this.requestAccount3();   // 예수금상세
+                this.requestOutstandingOrders();   // 미체결요청
+                this.requestDayProfit();   // 당일실현손익요청
                 this.getCodeListByMarket();
                 // The login button stays disabled after success and is re-enabled only on failure.
                 this.loginButton.Enabled = false;

@@ -77,11 +77,11 @@ namespace SolriRa
             }
             if (e.TabPageIndex == 1)
             {
-                requestAccount2();
+                requestOutstandingOrders();
             }
             if (e.TabPageIndex == 2)
             {
-                requestAccount3();
+                requestDayProfit();
             }
         }
 
@@ -117,10 +117,8 @@ namespace SolriRa
             {
                 // Only the time of day matters here. The date part is fixed, so ticking the box
                 // always sets the buy window to 17:00 and 09:00 and locks both pickers.
-                DateTime dt1 = new DateTime(2010, 01, 01, 17, 00, 00);
-                buyTimePicker1.Value = dt1;
-                DateTime dt2 = new DateTime(2010, 01, 01, 09, 00, 00);
-                buyTimePicker2.Value = dt2;
+                buyTimePicker1.Value = new DateTime(2010, 01, 01, 17, 00, 00);
+                buyTimePicker2.Value = new DateTime(2010, 01, 01, 09, 00, 00);
                 buyTimePicker1.Enabled = false;
                 buyTimePicker2.Enabled = false;
                 return;
@@ -199,8 +197,7 @@ namespace SolriRa
             {
                 // The timestamp is added before the send check, so the text is built even when
                 // nothing is sent.
-                string dtTexts = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                message = "[" + dtTexts + "]\n" + message;
+                message = "[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "]\n" + message;
                 // A message is posted only when the checkbox is ticked and both the token and the
                 // chat id are non-empty. Otherwise the call does nothing.
                 if (telegramCheckBox.Checked && !String.IsNullOrEmpty(_tokenValue) && !String.IsNullOrEmpty(_chatIdValue))
@@ -326,8 +323,7 @@ namespace SolriRa
         {
             try
             {
-                System.Diagnostics.Process[] processes;
-                processes = System.Diagnostics.Process.GetProcessesByName("MangoScheduleGlobal");
+                System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName("MangoScheduleGlobal");
                 if (processes.Length != 0)
                 {
                     // Any running scheduler is force-killed first, and the 1-second pause gives it
@@ -444,7 +440,7 @@ namespace SolriRa
                         // Thousands separators are removed so that ToInt and ToDec can parse the
                         // quantity and price for the log row.
                         String qty = outstandingDataGridView["미체결_미체결수량", i].Value.ToString().Replace(",", "");
-                        String salPrice = outstandingDataGridView["미체결_주문가격", i].Value.ToString().Replace(",", "");
+                        String orderPrice = outstandingDataGridView["미체결_주문가격", i].Value.ToString().Replace(",", "");
                         String orderNumber = outstandingDataGridView["미체결_주문번호", i].Value.ToString();
 
                         // Order type 3 is a cancel. Quantity and price are sent as 0, and the
@@ -456,7 +452,7 @@ namespace SolriRa
                             CommonFunction.WriteMessage(messagTextBox, "-------------------------------------------");
                             CommonFunction.WriteMessage(messagTextBox, "매수주문 취소가 성공하였습니다...");
                             CommonFunction.WriteMessage(messagTextBox, "[매수취소요청][" + stockCode + "][" + stockName + "]");
-                            insertAutoDataGridView("매수취소", stockCode, stockName, ToDec(salPrice), ToInt(qty));
+                            insertAutoDataGridView("매수취소", stockCode, stockName, ToDec(orderPrice), ToInt(qty));
                         }
                         else
                         {
@@ -531,8 +527,7 @@ namespace SolriRa
             decimal total = 0;
             for (int i = 0; i < stockDataGridView.RowCount; i++)
             {
-                decimal price = ToDec(stockDataGridView["잔고_평가손익", i].Value);
-                total += price;
+                total += ToDec(stockDataGridView["잔고_평가손익", i].Value);
             }
 
             amountLabel3.Text = FmtAmt(total);
@@ -578,14 +573,14 @@ namespace SolriRa
                 }
             }
 
-            decimal dNDollarEx = ToDec(amountLabel6.Text);
+            decimal dayRealizedProfit = ToDec(amountLabel6.Text);
             // The trigger value is the open P/L plus the amount already in amountLabel6. Both
             // liquidation checks compare against this sum, not the open P/L alone.
-            decimal totalDecimal = total + dNDollarEx;
+            decimal totalDecimal = total + dayRealizedProfit;
 
             totalAmountLabel.Text = FmtAmt(totalDecimal);//합계
 
-            if (dNDollarEx >= 0)
+            if (dayRealizedProfit >= 0)
             {
                 amountLabel6.ForeColor = Color.Red;
             }

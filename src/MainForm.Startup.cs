@@ -29,7 +29,7 @@ namespace SolriRa
 			set { _isTrading = value; }
 		}
 		
-		DefaultValue defaulValue = new DefaultValue();
+		DefaultValue defaultValue = new DefaultValue();
 		HogaPrice hogaPrice = new HogaPrice();
 		
 		bool isFirstAuto = true;
@@ -198,29 +198,17 @@ namespace SolriRa
             // Only the time of day is shown or used by these pickers, and the date part is never
             // displayed. Defaults: buy window 17:00 and 09:00, sell-all and buy-all 05:50, second
             // buy-all 23:25.
-            DateTime dt = new DateTime(2010, 1, 1, 17, 0, 0);
-						
-			buyTimePicker1.Value = dt;
-			
-			DateTime dt2 = new DateTime(2010, 1, 1, 9, 00, 0);
-						
-			buyTimePicker2.Value = dt2;
-			
-			DateTime dt3 = new DateTime(2010, 1, 1, 5, 50, 0);
-			
-			allSellDateTimePicker.Value = dt3;
-
-			DateTime dt4 = new DateTime(2010, 1, 1, 5, 50, 0);
-			
-			allBuyDateTimePicker.Value = dt4;
+			buyTimePicker1.Value = new DateTime(2010, 1, 1, 17, 0, 0);
+			buyTimePicker2.Value = new DateTime(2010, 1, 1, 9, 00, 0);
+			allSellDateTimePicker.Value = new DateTime(2010, 1, 1, 5, 50, 0);
+			allBuyDateTimePicker.Value = new DateTime(2010, 1, 1, 5, 50, 0);
 
             // 추가매수시간 picker2 추가설정
             allBuy2DateTimePicker.Format       = DateTimePickerFormat.Time;
             allBuy2DateTimePicker.ShowUpDown   = true;
             allBuy2DateTimePicker.Format       = DateTimePickerFormat.Custom;
             allBuy2DateTimePicker.CustomFormat = "HH:mm";
-            DateTime dt5 = new DateTime(2010, 1, 1, 23, 25, 0);
-            allBuy2DateTimePicker.Value = dt5;
+            allBuy2DateTimePicker.Value = new DateTime(2010, 1, 1, 23, 25, 0);
 
 			// Saved settings load before the API event handlers are attached below.
 			loadConfig();
@@ -257,9 +245,9 @@ namespace SolriRa
 				// The tag appears only for profiles above 1: ProfileIndex 2 gives " [계정 2]", and
 				// profile 1 shows no tag.
 				string _profileTag = Constants.ProfileIndex > 1 ? $" [계정 {Constants.ProfileIndex}]" : "";
-				this.Text = Constants.PROGRAM_ALIAS + _profileTag + "   v_1.0.3";
+				this.Text = Constants.PROGRAM_ALIAS + _profileTag + "   v_" + Constants.APP_VERSION;
 			}
-			_updateNotice = "   v_1.0.3";
+			_updateNotice = "   v_" + Constants.APP_VERSION;
 
 			// 버튼 상태 초기화
 			loginButton.Enabled     = true;
@@ -463,8 +451,8 @@ namespace SolriRa
 				return;
 			}
 
-			// appVersion must stay equal to the version in the title and in _updateNotice; all
-			// three carry "1.0.3" written by hand.
+			// appVersion must stay equal to Constants.APP_VERSION, which the title and
+			// _updateNotice show.
 			HttpContent sendData = new FormUrlEncodedContent( new List<KeyValuePair<string, string> >()
 			{
 				new KeyValuePair <string, string> ("approveKey", approveKey),
@@ -578,7 +566,7 @@ namespace SolriRa
 			}
 		}
 		
-		private async void realContionCall()
+		private async void realConditionCall()
 		{
 			// Waits two seconds before asking for the condition list. Only return values 1 and 0
 			// are reported; any other value passes silently.
@@ -630,12 +618,12 @@ namespace SolriRa
 			
 			var chkCondList = new string[]{buyConditionComboBox.Text, buyConditionComboBox2.Text, buyConditionComboBox3.Text, buyConditionComboBox4.Text, buyConditionComboBox5.Text, buyConditionComboBox6.Text, buyConditionComboBox7.Text, sellConditionComboBox.Text, sellConditionComboBox2.Text, sellConditionComboBox3.Text};
 			
-			int emptyCount = 0;
+			int filledCount = 0;
 			for (var i = 0; i < chkCondList.Length; i++)
 			{
 				if (!string.IsNullOrEmpty(chkCondList[i]))
 				{
-					emptyCount+=1;    
+					filledCount+=1;    
 				}
 			}     
 			
@@ -644,11 +632,11 @@ namespace SolriRa
 			// different names and 7 blanks give 3+1 = 4, and Distinct also gives 4. If two of the
 			// 3 names are equal, Distinct gives 3 and the start is refused. With all ten filled
 			// there is no blank, nothing is added, and Distinct must reach 10.
-			if (emptyCount < 10) emptyCount += 1;
+			if (filledCount < 10) filledCount += 1;
 			
 			int notDupCount = chkCondList.Distinct().Count();
 			   
-			if (emptyCount != notDupCount)
+			if (filledCount != notDupCount)
 			{
 				using (new CenterWinDialog(this))
 					MessageBox.Show("조건검색식은 중복해서 설정하실 수 없습니다.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -701,7 +689,7 @@ namespace SolriRa
 				sendCondition(sellConditionComboBox3.Text);
 			}
 			catch (Exception ex) {
-				Console.WriteLine(ex.Message.ToString());
+				Console.WriteLine(ex.Message);
 			}
 			// Set after the requests whether or not the try above threw. AutoReconnectEnabled
 			// follows, so reconnects apply only once trading has begun.

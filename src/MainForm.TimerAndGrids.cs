@@ -85,22 +85,20 @@ namespace SolriRa
             }
         }  
 
-        // 26. 타이머
+        // 타이머
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // Three formats of the same clock reading: one for the label, one unused, and "HHmmss"
-            // for the modulo checks below. For example, 09:15:42 becomes 91542, because int.Parse
+            // Two formats of the same clock reading: one for the label, and "HHmmss" for the
+            // modulo checks below. For example, 09:15:42 becomes 91542, because int.Parse
             // drops the leading zero.
-            String timeStr1 = DateTime.Now.ToString("MM-dd(ddd) HH:mm:ss");
-            String timeStr2 = DateTime.Now.ToString("HH:mm:ss");
-            String timeStr3 = DateTime.Now.ToString("HHmmss");
+            String clockText = DateTime.Now.ToString("MM-dd(ddd) HH:mm:ss");
+            String clockNumber = DateTime.Now.ToString("HHmmss");
 
-            this.timerLabel.Text = timeStr1;
+            this.timerLabel.Text = clockText;
             // The scheduled times are compared as "HHmm" strings with minute precision. A ticking
             // timer therefore matches the same minute on many ticks, and the isAllSell, isAllBuy
             // and isAllBuy2 flags are what limit each action to a single run.
-            String sellTimeFormat = allSellDateTimePicker.Value.ToString("HH") + allSellDateTimePicker.Value.ToString("mm") + "00";
-            String sellTimeFormat2 = allSellDateTimePicker.Value.ToString("HH") + allSellDateTimePicker.Value.ToString("mm");
+            String sellTimeFormat = allSellDateTimePicker.Value.ToString("HH") + allSellDateTimePicker.Value.ToString("mm");
             String buyTimeFormat = allBuyDateTimePicker.Value.ToString("HH") + allBuyDateTimePicker.Value.ToString("mm");
             String buyTimeFormat2 = allBuy2DateTimePicker.Value.ToString("HH") + allBuy2DateTimePicker.Value.ToString("mm");
 
@@ -113,7 +111,7 @@ namespace SolriRa
             // 91542, which is 3 × 30514, so it fires. It only rearms the account flags; the
             // account requests are sent only while isRequestAccount is set, and that flag is then
             // cleared until something else sets it again.
-            if (int.Parse(timeStr3) % 3 == 0)
+            if (int.Parse(clockNumber) % 3 == 0)
             {
                 isAccount = true;
                 isAccount2 = true;
@@ -121,8 +119,8 @@ namespace SolriRa
                 if (isRequestAccount)
                 {
                     requestAccount();
-                    requestAccount2();
-                    requestAccount3();
+                    requestOutstandingOrders();
+                    requestDayProfit();
 
                     isRequestAccount = false;
                 }
@@ -130,7 +128,7 @@ namespace SolriRa
 
             // The full liquidation needs all four conditions. Clearing isAllSell before selling
             // keeps later ticks in the same minute from selling everything again.
-            if (allSellCheckBox.Checked && sellTimeFormat2.Equals(currentFormat) && isTrading && isAllSell)
+            if (allSellCheckBox.Checked && sellTimeFormat.Equals(currentFormat) && isTrading && isAllSell)
             {
                 isAllSell = false;
                 allSellStock("당일청산");
@@ -143,7 +141,7 @@ namespace SolriRa
 
             // The outstanding-order scan runs only on even HHmmss values. At most one order is
             // cancelled per scan, because the loop breaks after a successful cancel.
-            if (int.Parse(timeStr3) % 2 == 0)
+            if (int.Parse(clockNumber) % 2 == 0)
             {
                 for (int i = 0; i < outstandingDataGridView.RowCount; i++)
                 {
@@ -280,7 +278,7 @@ namespace SolriRa
             }
         }
 
-        //30. 전종목 매수 
+        // 전종목 매수
         private void allBuyStock()
         {
             // rowCount starts at the number of balance rows and goes up with each accepted order.
@@ -431,7 +429,7 @@ namespace SolriRa
             }
         }
 
-        //29 all buy별개 
+        // 전종목 매수 (종목별)
 
         private void buyDayStock(String stockCode, Decimal nowPrice, int nQty)
         {
@@ -478,7 +476,7 @@ namespace SolriRa
             }
         }
         
-        // 32. 화면설정 
+        // 화면설정
         private void setAllDisplay()
         {
             //매수시간 설정 세팅
@@ -558,7 +556,6 @@ namespace SolriRa
             setAllDisplay();
         }
 
-        //35.
         private void stockDataGridView_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
             if (e.Column.Name.Equals("잔고_평가손익") || e.Column.Name.Equals("잔고_수익률") ||
@@ -594,7 +591,6 @@ namespace SolriRa
             }
         }
 
-        //36.
         private void stockDataGridView_CellContentClick_1(object sender, DataGridViewCellEventArgs e)
         {
             // Column indexes 1 to 4 are the action columns of the balance grid: sell all, sell
@@ -694,7 +690,6 @@ namespace SolriRa
             }
         }
 
-        //37.
         private void outstandingDataGridView_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
             if (e.Column.Name.Equals("미체결_주문수량") || e.Column.Name.Equals("미체결_주문가격") ||

@@ -304,22 +304,22 @@ namespace SolriRa
                 // The first two characters of the combo text are the order type code. The text
                 // must be at least 2 characters long, or Substring throws and the catch below
                 // reports it.
-                string sQryTp = optionBuyComboBox.Text.Substring(0, 2);
+                string sHogaGb = optionBuyComboBox.Text.Substring(0, 2);
                 decimal 매수주문단가 = 주문가격;
-                if ("03".Equals(sQryTp))
+                if ("03".Equals(sHogaGb))
                 {
                     // For type "03" the price is sent as 0. insertAutoDataGridView treats 0 as a
                     // market price.
                     매수주문단가 = 0m;
                 }
-                else if ("00".Equals(sQryTp))
+                else if ("00".Equals(sHogaGb))
                 {
                     // For type "00" the signal price is adjusted by the configured tick offset.
                     // Any other code sends the raw signal price.
                     매수주문단가 = getLimitOrderPrice(종목코드, 주문가격, (int)buyHogaNumericUpDown.Value);
                 }
 
-                int iOrderResult = openApi.SendOrder("주식주문", sAccNo, 1, 종목코드, 주문수량, 매수주문단가, sQryTp, "");
+                int iOrderResult = openApi.SendOrder("주식주문", sAccNo, 1, 종목코드, 주문수량, 매수주문단가, sHogaGb, "");
 
                 CommonFunction.WriteLog("order", "[트레이딩뷰 매수주문] 결과=" + iOrderResult.ToString() + " [" + 종목코드 + "][" + 종목명 + "][수량:" + 주문수량.ToString() + "][가격:$" + FmtPrice(매수주문단가) + "][구분:" + (분할진입여부 ? "분할매수" : "신규매수") + "]");
                 if (iOrderResult == 0)
@@ -428,21 +428,21 @@ namespace SolriRa
                         string sAccNo = accountLabel.Text;
                         // This uses the same two-character type code rule as the buy path, but
                         // reads it from the sell combo.
-                        string sQryTp = optionSellComboBox.Text.Substring(0, 2);
+                        string sHogaGb = optionSellComboBox.Text.Substring(0, 2);
                         // The price was already checked as positive before this method is called.
                         decimal 매도주문단가 = getTradingViewPrice(wsData);
-                        if ("03".Equals(sQryTp))
+                        if ("03".Equals(sHogaGb))
                         {
                             매도주문단가 = 0m;
                         }
-                        else if ("00".Equals(sQryTp))
+                        else if ("00".Equals(sHogaGb))
                         {
                             매도주문단가 = getLimitOrderPrice(종목코드, 매도주문단가, (int)sellHogaNumericUpDown.Value);
                         }
 
                         // The signal carries no quantity. The whole sellable quantity is always
                         // sold.
-                        int iOrderResult = openApi.SendOrder("매도주문", sAccNo, 2, 종목코드, 잔고_가능수량, 매도주문단가, sQryTp, "");
+                        int iOrderResult = openApi.SendOrder("매도주문", sAccNo, 2, 종목코드, 잔고_가능수량, 매도주문단가, sHogaGb, "");
 
                         if (iOrderResult == 0)
                         {
@@ -711,12 +711,12 @@ namespace SolriRa
         {
             try
             {
-                // The reported app version is a literal. It has to match the build for the
-                // server's versionCheck result to mean anything.
+                // The reported app version is Constants.APP_VERSION, so the server's versionCheck
+                // result is for this build.
                 var version = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                 {
                     new KeyValuePair<string, string>("programId", Constants.PROGRAM_ID),
-                    new KeyValuePair<string, string>("appVersion", "1.0.3"),
+                    new KeyValuePair<string, string>("appVersion", Constants.APP_VERSION),
                     new KeyValuePair<string, string>("appType", "WINDOW"),
                 });
 
