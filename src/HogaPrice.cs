@@ -21,15 +21,15 @@ namespace SolriRa
                     return found.market;
             }
             // 종목코드로 거래소 조회
-            string ki = UsExchange.Get(itemCode);
-            if (!string.IsNullOrEmpty(ki)) return UsExchange.Name(ki);
+            string exchange = UsExchange.Get(itemCode);
+            if (!string.IsNullOrEmpty(exchange)) return UsExchange.Name(exchange);
             return "US";
         }
 
         /// <summary>
         /// 해외주식호가(1$) 단위 반환
         /// </summary>
-        private decimal clacHogaUnit(decimal price)
+        private decimal calcHogaUnit(decimal price)
         {
             if (price >= 1)
             {
@@ -44,7 +44,7 @@ namespace SolriRa
         private decimal snapHoga(decimal price)
         {
             if (price <= 0) return 0;
-            decimal unit = clacHogaUnit(price);
+            decimal unit = calcHogaUnit(price);
             // Always floors, never rounds up. For example, 12.349 becomes 12.34 and 0.56789
             // becomes 0.5678.
             return Math.Floor(price / unit) * unit;
@@ -57,7 +57,7 @@ namespace SolriRa
             if (p <= 0) return (decimal)0.0001;
             // The unit is taken from the snapped price, so 0.9999 steps to 1.0000. The next step
             // then moves by 0.01.
-            return p + clacHogaUnit(p);
+            return p + calcHogaUnit(p);
         }
 
         private decimal downOneHoga(decimal price)
@@ -126,7 +126,7 @@ namespace SolriRa
             decimal target = currentPrice + (percentPrice - currentPrice) * plusMinus;
             decimal low = Math.Min(currentPrice, target), high = Math.Max(currentPrice, target);
             decimal under = Math.Max(0, Math.Min(high, 1) - low);
-            int hogaGap = (int)Math.Ceiling(under / clacHogaUnit(0) + (high - low - under) / clacHogaUnit(1));
+            int hogaGap = (int)Math.Ceiling(under / calcHogaUnit(0) + (high - low - under) / calcHogaUnit(1));
             hogaGap *= Math.Sign(target - currentPrice);
             return getHogaPrice(currentPrice, hogaGap, itemCode);
         }

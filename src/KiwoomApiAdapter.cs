@@ -69,7 +69,7 @@ namespace SolriRa
             _ws.OnReceiveConditionList += (s, items) => {
                 // Sets the flag that the retry loop in RequestConditionWithRetryAsync polls; any
                 // condition list, even an empty one, counts as a reply.
-                _conditionVerReceived = true;
+                _conditionListReceived = true;
                 Console.WriteLine("[Adapter] OnReceiveConditionList: " + items.Count + "개");
             };
             _ws.OnConnectionStatus += (s, e) => {
@@ -91,7 +91,7 @@ namespace SolriRa
             if (_uiControl != null && _uiControl.IsHandleCreated)
             {
                 if (_uiControl.InvokeRequired)
-                    _uiControl.BeginInvoke((Delegate)action);
+                    _uiControl.BeginInvoke(action);
                 else
                     action();
             }
@@ -183,30 +183,30 @@ namespace SolriRa
         /// </summary>
         async Task RequestConditionWithRetryAsync()
         {
-            _conditionVerReceived = false;
+            _conditionListReceived = false;
             Console.WriteLine("[Adapter] GCNSRLST 1차 요청");
             await _ws.RequestConditionList();
 
             // 5초 대기 (100ms × 50)
             for (int i = 0; i < 50; i++)
             {
-                if (_conditionVerReceived) return;
+                if (_conditionListReceived) return;
                 await Task.Delay(100);
             }
 
-            if (!_conditionVerReceived)
+            if (!_conditionListReceived)
             {
                 Console.WriteLine("[Adapter] GCNSRLST 응답 없음 → 2초 후 재시도");
                 await Task.Delay(2000);
                 // The second request is skipped if the socket dropped during the wait; the empty
                 // list is sent either way.
-                if (_ws.IsConnected && !_conditionVerReceived)
+                if (_ws.IsConnected && !_conditionListReceived)
                 {
                     Console.WriteLine("[Adapter] GCNSRLST 2차 요청");
                     await _ws.RequestConditionList();
                     await Task.Delay(3000);
                 }
-                if (!_conditionVerReceived)
+                if (!_conditionListReceived)
                 {
                     Console.WriteLine("[Adapter] GCNSRLST 응답 없음 — 조건식 없이 동작");
                     FireOnUI(() => _ws.FireEmptyConditionList());
@@ -216,7 +216,7 @@ namespace SolriRa
 
         async Task LoadConditionsAsync()
         {
-            _conditionVerReceived = false;
+            _conditionListReceived = false;
             Console.WriteLine("[Adapter] LoadConditionsAsync IsConnected=" + _ws.IsConnected);
             if (_ws.IsConnected)
             {
@@ -394,18 +394,18 @@ namespace SolriRa
         // ──────────────────────────────────────────
         public string GetMasterCodeName(string stockCode)
         {
-            string t = KV.Code(stockCode);
-            return _rest.GetCachedCodeName(t);
+            string code = KV.Code(stockCode);
+            return _rest.GetCachedCodeName(code);
         }
 
         public async Task<string> GetMasterCodeNameAsync(string stockCode)
         {
-            string t = KV.Code(stockCode);
-            var cached = _rest.GetCachedCodeName(t);
+            string code = KV.Code(stockCode);
+            var cached = _rest.GetCachedCodeName(code);
             // The cache returns the input code when it has no name, so equality means a miss and
             // the name is fetched over REST.
-            if (cached != t) return cached;
-            return await _rest.GetStockName(t);
+            if (cached != code) return cached;
+            return await _rest.GetStockName(code);
         }
 
         public string GetCodeListByMarket(string market)
@@ -464,7 +464,7 @@ namespace SolriRa
         private const int TOKEN_REFRESH_MARGIN_MIN = 30;           // 만료 30분 전에 사전 갱신
 
         // 조건식 응답 대기 상태
-        private bool _conditionVerReceived = false;
+        private bool _conditionListReceived = false;
         private bool _condWarmupDone = false;
         // 확인 재등록 — SendConditionAsync마다 최신 값으로 갱신
         private System.Threading.CancellationTokenSource _reconfirmCts;

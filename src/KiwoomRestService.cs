@@ -122,7 +122,7 @@ namespace SolriRa {
                 ["secretkey"] = SecretKey
             };
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, BASE_URL + "/oauth2/approvalkey");
-            request.Content = (HttpContent)new StringContent(body.ToString(Formatting.None), Encoding.UTF8, "application/json");
+            request.Content = new StringContent(body.ToString(Formatting.None), Encoding.UTF8, "application/json");
             try
             {
                 HttpResponseMessage response = await _http.SendAsync(request);
@@ -327,7 +327,7 @@ namespace SolriRa {
                 foreach (var item in list) {
                     // The currency code is trimmed and compared ignoring case, so padded or
                     // lowercase "usd" still matches.
-                    if ("USD".Equals(item["crnc_code"]?.ToString()?.Trim(), StringComparison.OrdinalIgnoreCase))
+                    if (Constants.CURRENCY.Equals(item["crnc_code"]?.ToString()?.Trim(), StringComparison.OrdinalIgnoreCase))
                         return KV.M(item["fc_entra"]?.ToString());
                 }
             }
@@ -401,9 +401,9 @@ namespace SolriRa {
             // ── 매도 미체결(매도중) 수량을 매도가능 수량에서 차감 (증권사와 일치시키기 위함) ──
             if (dst.acnt_evlt_remn_indv_tot.Count > 0) {
                 try {
-                    UnfilledOrdersResponse onee = await GetUnfilledOrders(accNo);
+                    UnfilledOrdersResponse unfilled = await GetUnfilledOrders(accNo);
                     var sellTot = new Dictionary<string, int>();
-                    foreach (var od in onee.oso) {
+                    foreach (var od in unfilled.oso) {
                         // An order counts as a sell when its side name contains the sell marker.
                         // Remaining quantities add up per code, so several open sells on one stock
                         // stack.
@@ -664,16 +664,16 @@ namespace SolriRa {
             // The exchange comes from the cache only, and no lookup is made. An uncached code
             // sends whatever the cache returns.
             var body = new JObject { ["stex_tp"] = UsExchange.Get(stockCode), ["stk_cd"] = stockCode };
-            JObject onlyPrice = await PostAsync(URL_US_STKINFO, "usa10100", body, "GetStockPrice");
+            JObject info = await PostAsync(URL_US_STKINFO, "usa10100", body, "GetStockPrice");
 
             // 응답 stex_tp 가 있으면 거래소 캐시에 기록
-            string newStex = onlyPrice["stex_tp"]?.ToString();
+            string newStex = info["stex_tp"]?.ToString();
             // An exchange in the response updates the cache; UsExchange.Set normalises it and
             // ignores names it does not know.
             if (!string.IsNullOrEmpty(newStex))
                 UsExchange.Set(stockCode, newStex);
 
-            return onlyPrice;
+            return info;
         }
 
         /// <summary>미국 종목명 조회(캐시 우선 → GetStockPrice 응답의 stk_nm / stk_enm).

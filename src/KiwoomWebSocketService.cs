@@ -21,7 +21,7 @@ namespace SolriRa
 
         private ClientWebSocket _ws;
         private CancellationTokenSource _cts;
-        private string _approvalKey;   // 접근토큰(소스 기존명 유지)
+        private string _accessToken;   // 접근토큰
         private bool _isLoggedIn;
 
         // 마지막 수신 시각을 계속 추적해두었다가 일정 시간 동안 아무 수신이 없으면 알린다.
@@ -72,9 +72,9 @@ namespace SolriRa
 
         // ── 연결 ─────────────────────────────────────────────
 
-        public async Task<bool> ConnectAsync(string approvalKey)
+        public async Task<bool> ConnectAsync(string accessToken)
         {
-            _approvalKey = approvalKey;
+            _accessToken = accessToken;
             _isLoggedIn = false;
             _intentionalDisconnect = false;
 
@@ -90,7 +90,7 @@ namespace SolriRa
             _lastReceiveUtc = DateTime.UtcNow;
 
             // LOGIN 패킷과 함께 HTTP 헤더에도 접근토큰을 넣는다.
-            _ws.Options.SetRequestHeader("authorization", "Bearer " + _approvalKey);
+            _ws.Options.SetRequestHeader("authorization", "Bearer " + _accessToken);
             _ws.Options.KeepAliveInterval = TimeSpan.FromSeconds(30);
 
             try
@@ -105,7 +105,7 @@ namespace SolriRa
                 await Send(new JObject
                 {
                     ["trnm"]  = "LOGIN",
-                    ["token"] = _approvalKey,
+                    ["token"] = _accessToken,
                 });
                 Console.WriteLine("[KiwoomWS] 연결 성공, LOGIN 전송");
 
@@ -473,8 +473,8 @@ namespace SolriRa
             // logged, so a lost LOGIN, GCNSRREQ or PING reply leaves no trace.
             if (!IsConnected)
             {
-                var t = msg["trnm"]?.ToString() ?? "";
-                if (t == "REG" || t == "REMOVE")
+                var trnm = msg["trnm"]?.ToString() ?? "";
+                if (trnm == "REG" || trnm == "REMOVE")
                     CommonFunction.WriteLog("ws", $"미연결로 전송 안됨 {msg.ToString(Newtonsoft.Json.Formatting.None)}");
                 return;
             }
@@ -778,19 +778,19 @@ namespace SolriRa
             int orderQty   = KV.I(Get(900));
             int remainQty  = KV.I(Get(902));
             int fillQty    = KV.I(Get(911));
-            decimal fillP  = KV.M(Get(910));
+            decimal fillPrice  = KV.M(Get(910));
             string status  = Get(913);                       // 주문상태
             string orderType = Get(905);                     // 주문구분
 
-            string accepted;
+            string orderStatus;
             // Fills take precedence: a message with fill quantity above 0 is "체결" whatever its
             // status text.
-            if (fillQty > 0)                                  accepted = "체결";
+            if (fillQty > 0)                                  orderStatus = "체결";
             else if (orderType == "11" || orderType == "12"
                      || status.Contains("취소") || status.Contains("정정")
                      || status.Contains("확인") || status.Contains("거부") || status.Contains("무효"))
-                                                              accepted = "확인";
-            else                                              accepted = "접수";
+                                                              orderStatus = "확인";
+            else                                              orderStatus = "접수";
 
             var data = new WsOrderNotifyData
             {
@@ -800,11 +800,11 @@ namespace SolriRa
                 OrderNo      = Get(9203),
                 StockName    = Get(302),
                 BuySellType  = buySell,
-                OrderStatus  = accepted,
+                OrderStatus  = orderStatus,
                 OrderStatusRaw = status,
                 OrderQty     = orderQty.ToString(),
                 RemainQty    = remainQty.ToString(),
-                FillPrice    = KV.Price(fillP),
+                FillPrice    = KV.Price(fillPrice),
                 FillQty      = fillQty > 0 ? fillQty.ToString() : ""
             };
 
@@ -815,19 +815,19 @@ namespace SolriRa
         // 실시간 감시 등록 응답의 data에 실린 종목코드(jmcode)와 거래소구분(stex_tp)을 기억해 둔다.
         private void CacheConditionExchanges(JObject obj)
         {
-            string code = obj["return_code"]?.ToString() ?? "";
-            Console.WriteLine($"[KiwoomWS] GCNSRREQ(실시간) seq={obj["seq"]} return_code={code}" + (code == "0" ? "" : $" msg={obj["return_msg"]}"));
+            string returnCode = obj["return_code"]?.ToString() ?? "";
+            Console.WriteLine($"[KiwoomWS] GCNSRREQ(실시간) seq={obj["seq"]} return_code={returnCode}" + (returnCode == "0" ? "" : $" msg={obj["return_msg"]}"));
 
             var arr = obj["data"] as JArray;
             if (arr != null)
             {
                 foreach (var entry in arr)
                 {
-                    string jm = entry["jmcode"]?.ToString();
+                    string code = entry["jmcode"]?.ToString();
                     string ex = entry["stex_tp"]?.ToString() ?? entry["stexTp"]?.ToString();
                     // Entries are stored without a null check; UsExchange.Set gets nulls when
                     // jmcode or stex_tp is absent.
-                    UsExchange.Set(jm, ex);
+                    UsExchange.Set(code, ex);
                 }
             }
         }
