@@ -45,11 +45,11 @@ namespace SolriRa
         /// <summary>
         /// 로그 출력 - 일반 메시지는 흰색(Color.White), 심각한 오류는 노란색(Color.Yellow)으로 표시
         /// </summary>
-        public static void WriteMessage(RichTextBox messagTextBox, string message)
+        public static void WriteMessage(RichTextBox messageTextBox, string message)
         {
             Console.WriteLine(message);
             // The console write always happens. A null text box only skips the on-screen part.
-            if (messagTextBox == null) return;
+            if (messageTextBox == null) return;
 
             Color textColor = IsWarningMessage(message) ? Color.Yellow : Color.White;
 
@@ -57,16 +57,16 @@ namespace SolriRa
             {
                 // SelectionColor is set before AppendText so that the appended text takes this
                 // colour.
-                messagTextBox.SelectionColor = textColor;
-                messagTextBox.AppendText("  [" + DateTime.Now.ToString("HH:mm:ss") + "] " + message + Environment.NewLine);
-                messagTextBox.ScrollToCaret();
+                messageTextBox.SelectionColor = textColor;
+                messageTextBox.AppendText("  [" + DateTime.Now.ToString("HH:mm:ss") + "] " + message + Environment.NewLine);
+                messageTextBox.ScrollToCaret();
             }
 
             // A RichTextBox may only be touched on its UI thread. Invoke blocks the calling thread
             // until the append has finished.
-            if (messagTextBox.InvokeRequired)
+            if (messageTextBox.InvokeRequired)
             {
-                messagTextBox.Invoke(new Action(DoWrite));
+                messageTextBox.Invoke(new Action(DoWrite));
             }
             else
             {
@@ -77,11 +77,11 @@ namespace SolriRa
         /// <summary>
         /// 경고 메시지 출력
         /// </summary>
-        public static void WriteWarningMessage(RichTextBox messagTextBox, string message)
+        public static void WriteWarningMessage(RichTextBox messageTextBox, string message)
         {
             // This behaves exactly like WriteMessage. Yellow still depends on the keyword list,
             // not on which method is called.
-            WriteMessage(messagTextBox, message);
+            WriteMessage(messageTextBox, message);
         }
 
         public static void CreateFile(string filePath)
@@ -143,7 +143,7 @@ namespace SolriRa
 
         public static string ReadFile(string filePath)
         {
-            string currentVersion = "";
+            string content = "";
             // A missing file and a read error both give an empty string. Content that is read is
             // trimmed.
             if (!File.Exists(filePath))
@@ -152,13 +152,13 @@ namespace SolriRa
             }
             try
             {
-                currentVersion = File.ReadAllText(filePath, Encoding.UTF8).Trim();
+                content = File.ReadAllText(filePath, Encoding.UTF8).Trim();
             }
             catch (Exception ex)
             {
                 Console.WriteLine("Failed to read file: " + ex.Message);
             }
-            return currentVersion;
+            return content;
         }
 
 
@@ -256,13 +256,13 @@ namespace SolriRa
         public static string GetBoardId()
         {
             //wmi 사용
-            ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT * FROM Win32_baseboard");
-            ManagementObjectCollection MOC = MOS.Get();
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_baseboard");
+            ManagementObjectCollection boards = searcher.Get();
 
             string boardId = "";
 
             // With several baseboards the last serial wins. No results leaves an empty string.
-            foreach (ManagementObject getObject in MOC)
+            foreach (ManagementObject getObject in boards)
             {
                 //baseboard넘버 가져오기
                 boardId = (string)getObject["SerialNumber"];  // 시리얼번호

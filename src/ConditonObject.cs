@@ -5,25 +5,25 @@ namespace SolriRa
     public class ConditonObject
     {
         /// <summary>
-        /// The parameterless constructor leaves itemObjetList null. Only the two-argument one
+        /// The parameterless constructor leaves itemObjectList null. Only the two-argument one
         /// creates an empty list.
         /// </summary>
         public ConditonObject()
         {
         }
 
-        public ConditonObject(string value1, string value2)
+        public ConditonObject(string 조건식번호, string 조건식명)
         {
             // int.Parse strips leading zeros, so "003" becomes "3". Non-numeric input throws
             // FormatException and null throws ArgumentNullException.
-            this.조건식번호 = int.Parse(value1).ToString();
-            this.조건식명 = value2;
-            this.itemObjetList = new List<ItemObject>();
+            this.조건식번호 = int.Parse(조건식번호).ToString();
+            this.조건식명 = 조건식명;
+            this.itemObjectList = new List<ItemObject>();
         }
 
         public string 조건식번호 { get; set; }
         public string 조건식명 { get; set; }
-        public List<ItemObject> itemObjetList { get; set; }
+        public List<ItemObject> itemObjectList { get; set; }
     }
 
     public class ItemObject
@@ -32,14 +32,14 @@ namespace SolriRa
         {
 
         }
-        public ItemObject(string value1, string value2, decimal value3, string value4, decimal value5, long value6)
+        public ItemObject(string 종목코드, string 종목명, decimal 현재가, string 등락률, decimal 전일대비, long 거래량)
         {
-            this.종목코드 = value1;
-            this.종목명 = value2;
-            this.현재가 = value3;
-            this.등락률 = value4;
-            this.전일대비 = value5;
-            this.거래량 = value6;
+            this.종목코드 = 종목코드;
+            this.종목명 = 종목명;
+            this.현재가 = 현재가;
+            this.등락률 = 등락률;
+            this.전일대비 = 전일대비;
+            this.거래량 = 거래량;
         }
         public string 종목코드 { get; set; }
         public string 종목명 { get; set; }

@@ -17,8 +17,8 @@ namespace SolriRa
         {
             // The item is appended on an entry of a code not yet listed, so the exit below, which
             // removes the first match, leaves no copy behind.
-            if ("I".Equals(data.EntType) && !conditionObject.itemObjetList.Exists(o => o.종목코드 == 종목코드))
-                conditionObject.itemObjetList.Add(new ItemObject(종목코드, 종목명, 현재가, 등락률, 전일대비, 거래량));
+            if ("I".Equals(data.EntType) && !conditionObject.itemObjectList.Exists(o => o.종목코드 == 종목코드))
+                conditionObject.itemObjectList.Add(new ItemObject(종목코드, 종목명, 현재가, 등락률, 전일대비, 거래량));
 
             string 구분값 = "";
             if ("I".Equals(data.EntType))
@@ -336,10 +336,10 @@ namespace SolriRa
 
                     if (conditionObject != null)
                     {
-                        ItemObject io = conditionObject.itemObjetList.Find((o) => { return o.종목코드 == 종목코드; });
+                        ItemObject io = conditionObject.itemObjectList.Find((o) => { return o.종목코드 == 종목코드; });
                         if (io != null)
                         {
-                            conditionObject.itemObjetList.Remove(io);
+                            conditionObject.itemObjectList.Remove(io);
                         }
                     }
 

@@ -11,14 +11,14 @@ namespace SolriRa
     {
         private ClientWebSocket _client;
         private CancellationTokenSource _cts;
-        private bool _running = false;           // 1. 실행 제어 플래그
+        private bool _running = false;           // 실행 제어 플래그
 
         /// <summary>
         /// False while no client exists or while it is connecting, closing or closed.
         /// </summary>
         public bool IsConnected => _client?.State == WebSocketState.Open;
 
-        // 2. 강제 종료 메서드
+        // 강제 종료 메서드
         public void Stop()
         {
             _cts?.Cancel();
@@ -58,8 +58,8 @@ namespace SolriRa
                     Console.WriteLine($"[{DateTime.Now:HH:mm:ss}] 서버 연결 시도 중 ({serverHost})...");
 
                     // 연결 타임아웃 10초
-                    using (var cts_conn = new CancellationTokenSource(TimeSpan.FromSeconds(10)))
-                    using (var linked = CancellationTokenSource.CreateLinkedTokenSource(cts_conn.Token, cts.Token))
+                    using (var connectTimeout = new CancellationTokenSource(TimeSpan.FromSeconds(10)))
+                    using (var linked = CancellationTokenSource.CreateLinkedTokenSource(connectTimeout.Token, cts.Token))
                     {
                         // Connection gives up after 10 s or when Stop is called, whichever is
                         // first.

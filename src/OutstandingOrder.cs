@@ -10,17 +10,17 @@ namespace SolriRa
         {
         }
 
-        public OutstandingOrder(string value1, string value2, string value3, int value4, decimal value5, int value6, string value7, string value8, decimal value9)
+        public OutstandingOrder(string 주문번호, string 종목코드, string 종목명, int 주문수량, decimal 주문가격, int 미체결수량, string 주문구분, string 시간, decimal 현재가)
         {
-            this.주문번호 = value1;
-            this.종목코드 = value2;
-            this.종목명 = value3;
-            this.주문수량 = value4;
-            this.주문가격 = value5;
-            this.미체결수량 = value6;
-            this.주문구분 = value7;
-            this.시간 = value8;
-            this.현재가 = value9;
+            this.주문번호 = 주문번호;
+            this.종목코드 = 종목코드;
+            this.종목명 = 종목명;
+            this.주문수량 = 주문수량;
+            this.주문가격 = 주문가격;
+            this.미체결수량 = 미체결수량;
+            this.주문구분 = 주문구분;
+            this.시간 = 시간;
+            this.현재가 = 현재가;
         }
 
         public string 주문번호 { get; set; }

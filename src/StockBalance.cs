@@ -10,14 +10,14 @@ namespace SolriRa
 
         }
 
-        public StockBalance(string value1, string value2, double value3, double value4, double value5, double value6)
+        public StockBalance(string 종목코드, string 종목명, double 평가손익, double 수익률, double 매입가, double 현재가)
         {
-            this.종목코드 = value1;
-            this.종목명 = value2;
-            this.평가손익 = value3;
-            this.수익률 = value4;
-            this.매입가 = value5;
-            this.현재가 = value6;
+            this.종목코드 = 종목코드;
+            this.종목명 = 종목명;
+            this.평가손익 = 평가손익;
+            this.수익률 = 수익률;
+            this.매입가 = 매입가;
+            this.현재가 = 현재가;
 
         }
 

@@ -11,17 +11,17 @@ namespace SolriRa
 
         }
 
-        public StockInfo(string value1, decimal value2, decimal value3, decimal value4, decimal value5, decimal value6, double value7, long value8, decimal value9)
+        public StockInfo(string 날짜, decimal 시가, decimal 고가, decimal 저가, decimal 종가, decimal 전일비, double 등락률, long 거래량, decimal 금액)
         {
-            this.날짜 = value1;
-            this.시가 = value2;
-            this.고가 = value3;
-            this.저가 = value4;
-            this.종가 = value5;
-            this.전일비 = value6;
-            this.등락률 = value7;
-            this.거래량 = value8;
-            this.금액 = value9;
+            this.날짜 = 날짜;
+            this.시가 = 시가;
+            this.고가 = 고가;
+            this.저가 = 저가;
+            this.종가 = 종가;
+            this.전일비 = 전일비;
+            this.등락률 = 등락률;
+            this.거래량 = 거래량;
+            this.금액 = 금액;
 
         }
 

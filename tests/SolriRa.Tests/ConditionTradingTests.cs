@@ -93,7 +93,7 @@ namespace SolriRa.Tests
                 StandInServer.Post("/stand-in/condition", new { seq = "1", code = "AAPL", enter = false });
                 Assert.True(h.Until(() => found.Rows.Cast<DataGridViewRow>().Any(r => "AAPL".Equals(r.Cells["조건종목_종목코드"].Value) && "이탈".Equals(r.Cells["조건종목_구분"].Value))),
                     string.Join(",", found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["조건종목_종목코드"].Value + "/" + r.Cells["조건종목_구분"].Value)));
-                Assert.DoesNotContain(Common.conditionObjectList.Single(c => c.조건식번호 == "1").itemObjetList, i => i.종목코드 == "AAPL");
+                Assert.DoesNotContain(Common.conditionObjectList.Single(c => c.조건식번호 == "1").itemObjectList, i => i.종목코드 == "AAPL");
 
                 StandInServer.Post("/stand-in/condition", new { seq = "3", code = "MSFT", enter = true });
                 Assert.True(h.Until(() => Orders().Any(o => (string)o["code"] == "MSFT")), h.Log);
