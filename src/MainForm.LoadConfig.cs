@@ -504,8 +504,8 @@ namespace SolriRa
 
                 this.nameLabel.Text = userName + "키움 로그인 되었습니다.";
 
-                // Account, balance and deposit queries and the symbol list are requested only
-                // after isLogin is set, because getCodeListByMarket returns early when it is
+                // The balance, open-order and day-profit queries and the symbol list are requested
+                // only after isLogin is set, because getCodeListByMarket returns early when it is
                 // false.
                 this.requestAccount();   // 계좌잔고평가내역요청
                 this.requestOutstandingOrders();   // 미체결요청
