@@ -57,6 +57,10 @@ namespace SolriRa.Tests
 
             closer.Tick += (s, e) => AnswerDialogs();
             closer.Start();
+            // The fonts of earlier windows are freed here, not by Mono's finalizer thread while
+            // this window builds its own: libgdiplus can crash when both touch fonts at once.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Form = new MainForm();
             if (asProgram) return;
             Form.Show();

@@ -49,11 +49,15 @@ namespace SolriRa.Tests
             process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls " + Url)
             {
                 UseShellExecute = false,
+                // Both streams come here: a stand-in outliving a crashed run keeps none of the runner's open.
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
                 WorkingDirectory = Path.GetTempPath(),
             });
             process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
             process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { process.Kill(); } catch (InvalidOperationException) { } };
             for (int i = 0; i < 200; i++)
             {
